@@ -1,0 +1,78 @@
+using UnityEngine;
+
+public class EnemyBattle : MonoBehaviour
+{
+
+    public int HpBase = 100;
+    public int Hp = 100;
+    public int Atk = 10;
+    public int Defence;
+    public int Drop1Id;
+    public int Drop1Percent;
+    public int Drop2Id;
+    public int Drop2Percent;
+    public int Drop3Id;
+    public int Drop3Percent;
+    public GameObject Orb;
+
+
+    void Start()
+    {
+        // HpBase takes the Hp set in the Inspector, so the life bar is full at the starting Hp.
+        HpBase = Hp;
+    }
+
+    void Update()
+    {
+
+    }
+    public void IfHit(int Damage)
+    {
+        // Damage at or below Defence deals nothing, so a hit never raises Hp.
+        if (Damage - Defence > 0)
+        {
+            Hp = Hp - (Damage - Defence);
+        }
+        if (Hp <= 0)
+        {
+			ItemRoll();
+            Destroy(gameObject);
+
+        }
+    }
+	void ItemRoll(){
+		int RollTru= 0;
+		int x=0;
+		int y=0;
+		int z=0;
+		if (Drop1Id > 0){
+			// Integer Random.Range excludes its upper bound, so rolls are 1 to 99. Percent 10
+			// needs 90 or more, which is 10 of 99 values. Percent 0 never drops.
+			if (Random.Range (1, 100) >= 100-Drop1Percent){
+				RollTru=1;
+				x=Drop1Id;
+			}
+		}if (Drop2Id > 0){
+			if (Random.Range (1, 100) >= 100-Drop2Percent){
+				RollTru=1;
+				y=Drop2Id;
+			}
+		}
+		if (Drop3Id > 0){
+			if (Random.Range (1, 100) >= 100-Drop3Percent){
+				RollTru=1;
+				z=Drop3Id;
+			}
+		}
+
+		// One orb carries every successful drop. A zero id marks a slot that rolled nothing.
+		if (RollTru==1) {
+	        GameObject HeldOrb;
+			HeldOrb = (GameObject)Instantiate (Orb, gameObject.transform.position, gameObject.transform.rotation);
+			HeldOrb.GetComponent<Orb>().Id1=x;
+			HeldOrb.GetComponent<Orb>().Id2=y;
+			HeldOrb.GetComponent<Orb>().Id3=z;
+		}
+
+	}
+}

@@ -1,0 +1,54 @@
+using UnityEngine;
+
+public class NpcShop : MonoBehaviour {
+
+    private int CanTalk;
+    private int Counter;
+
+    // Use this for initialization
+    void Start() {
+
+
+
+    }
+
+    // Update is called once per frame
+    void Update() {
+
+        // Each z press inside the trigger flips Counter between 0 and 1. Odd presses open the shop
+        // and stop the hero. Even presses close it and free him.
+        if (Input.GetKeyDown("z") & CanTalk == 1)
+        {
+            Counter = (Counter + 1) % 2;
+            if (Counter == 1)
+            {
+                // GameObject.Find matches the object name "Hero", not the tag.
+                GameObject.Find("Hero").GetComponent<Character>().CanWalk = 0;
+                ShopOpen();
+            }
+            else
+            {
+                GameObject.Find("Hero").GetComponent<Character>().CanWalk = 1;
+                ShopClose();
+            }
+        }
+    }
+
+    void OnTriggerEnter2D(Collider2D other)
+    {
+        CanTalk = 1;
+    }
+    void OnTriggerExit2D(Collider2D other)
+    {
+        CanTalk = 0;
+    }
+    void ShopOpen()
+    {
+
+    }
+    void ShopClose()
+    {
+
+    }
+
+}
