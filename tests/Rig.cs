@@ -1,0 +1,66 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Small layouts for the tests: a fresh engine with its own PlayerPrefs file, and a hero.
+/// </summary>
+public static class Rig
+{
+    public static void Fresh()
+    {
+        Engine.Reset(Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid() + ".prefs"), 1);
+    }
+
+    /// <summary>
+    /// A fresh engine running the example's game, at the title scene.
+    /// </summary>
+    public static void Game()
+    {
+        Program.Start(Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid() + ".prefs"), 1);
+    }
+
+    public static GameObject Make(string name, GameObject parent, float x, float y)
+    {
+        return Scenes.Make(name, parent, x, y);
+    }
+
+    public static GameObject Trigger(string name, float x, float y, float size)
+    {
+        GameObject go = Make(name, null, x, y);
+        Scenes.Box(go, size, true);
+        return go;
+    }
+
+    public static GameObject Prefab(string name)
+    {
+        return Engine.MakePrefab(new GameObject(name));
+    }
+
+    /// <summary>
+    /// Named and tagged "Hero", with Character, Inventory (a helm at equipment 2, a spear at
+    /// weapon 1) and BattleStats, and a solid 1 by 1 box.
+    /// </summary>
+    public static GameObject Hero(float x, float y)
+    {
+        GameObject hero = Make("Hero", null, x, y);
+        hero.tag = "Hero";
+        hero.AddComponent<Character>();
+        Inventory ivn = hero.AddComponent<Inventory>();
+        ivn.ConsumableItems = new Consumables[] { new Consumables(), new Consumables() };
+        ivn.EquipmentItems = new Equipment[] { new Equipment(), new Equipment(), new Equipment { Slot = 0, HpPlus = 20, Def = 3 } };
+        ivn.ScrapItems = new Scrap[] { new Scrap(), new Scrap(), new Scrap() };
+        ivn.WeaponItems = new Weapons[] { new Weapons(), new Weapons { Type = 1, DmgPlus = 4 } };
+        hero.AddComponent<BattleStats>();
+        Scenes.Box(hero, 1, false);
+        return hero;
+    }
+
+    public static void NoErrors()
+    {
+        Assert.Empty(Engine.Errors);
+    }
+}
