@@ -19,7 +19,9 @@ void OnMouseDown()
         if (SaveOrTeli == 0) {
             GetComponentInParent<Inventory>().Save();
         } else if (SaveOrTeli == 1) {
-           
+            GetComponentInParent<Inventory>().Save();
+            PlayerPrefs.SetInt("LevelOn", 1);
+            Application.LoadLevel(1);
         }
     }
 }

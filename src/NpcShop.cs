@@ -4,6 +4,8 @@ public class NpcShop : MonoBehaviour {
 
     private int CanTalk;
     private int Counter;
+    public GameObject Menu;
+    GameObject MenuSave;
 
     // Use this for initialization
     void Start() {
@@ -44,11 +46,15 @@ public class NpcShop : MonoBehaviour {
     }
     void ShopOpen()
     {
-
+        MenuSave = (GameObject)Instantiate(Menu, GameObject.Find("Hero").transform.position, GameObject.Find("Hero").transform.rotation);
+        MenuSave.transform.parent = GameObject.Find("Hero").transform;
     }
     void ShopClose()
     {
-
+        if (MenuSave != null)
+        {
+            Destroy(MenuSave);
+        }
     }
 
 }
