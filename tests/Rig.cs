@@ -20,7 +20,31 @@ public static class Rig
     /// </summary>
     public static void Game()
     {
-        Program.Start(Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid() + ".prefs"), 1);
+        Game(Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid() + ".prefs"));
+    }
+
+    public static void Game(string prefsPath)
+    {
+        Program.Start(prefsPath, 1);
+    }
+
+    public static void Play(params string[] lines)
+    {
+        foreach (string line in lines)
+        {
+            Program.Play(line);
+        }
+    }
+
+    public static GameObject Hero()
+    {
+        return GameObject.FindGameObjectWithTag("Hero");
+    }
+
+    // The text of the first active object of that name.
+    public static string Shown(string name)
+    {
+        return GameObject.Find(name).GetComponent<UnityEngine.UI.Text>().text;
     }
 
     public static GameObject Make(string name, GameObject parent, float x, float y)
