@@ -401,7 +401,7 @@ public static class Scenes
         Camera(true);
         Object.Instantiate(GoblinPrefab, new Vector3(10, 0, 0), Quaternion.identity);
         Object.Instantiate(SkeletonPrefab, new Vector3(-10, 0, 0), Quaternion.identity);
-        GameObject exit = Make("BossExit", null, 0, 14);
+        GameObject exit = Make("BossExit", null, 0, 16);
         exit.tag = "BossExit";
         exit.AddComponent<BossExit>().LevelOn = 1;
         Box(exit, 1, false);
@@ -420,15 +420,15 @@ public static class Scenes
     static void FinalStage()
     {
         Camera(true);
-        FinalControlerScript fc = Make("FinalControler", null, 70, 0).AddComponent<FinalControlerScript>();
+        FinalControlerScript fc = Make("FinalControler", null, 0, 0).AddComponent<FinalControlerScript>();
         fc.OrbGold = GoldenBallPrefab;
         fc.Ranger1 = fc.Ranger2 = fc.Ranger3 = fc.Ranger4 = RangerPrefab;
         fc.Meli1 = fc.Meli2 = fc.Meli3 = fc.Meli4 = GoblinPrefab;
         fc.Bomb1 = fc.Bomb2 = fc.Bomb3 = fc.Bomb4 = HomingBombPrefab;
         fc.Boss = OrbBossPrefab;
-        GameObject exit = Make("StageExit", null, -4, 0);
+        GameObject exit = Make("StageExit", null, 6, 0);
         exit.AddComponent<StageFinalScr>().LevelOn = 1;
         Box(exit, 1, false);
-        Make("Spawner", null, 0, 0).AddComponent<Spawner>().Hero = HeroPrefab;
+        Make("Spawner", null, 3, 0).AddComponent<Spawner>().Hero = HeroPrefab;
     }
 }

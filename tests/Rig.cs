@@ -23,6 +23,20 @@ public static class Rig
         Game(Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid() + ".prefs"));
     }
 
+    /// <summary>
+    /// The game continued from a save holding the given PlayerPrefs (key, value, key, value ...),
+    /// ten frames after its scene started.
+    /// </summary>
+    public static void Continue(params object[] saved)
+    {
+        Game();
+        for (int i = 0; i < saved.Length; i += 2)
+        {
+            PlayerPrefs.SetInt((string)saved[i], (int)saved[i + 1]);
+        }
+        Play("click Continue", "wait 10");
+    }
+
     public static void Game(string prefsPath)
     {
         Program.Start(prefsPath, 1);
