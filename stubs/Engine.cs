@@ -43,7 +43,7 @@ namespace UnityEngine
         /// Screen points touched while the host holds them (see Camera for the mapping).
         /// </summary>
         public static List<Vector2> Touches = new List<Vector2>();
-        public static HashSet<string> KeysDown = new HashSet<string>();
+        internal static HashSet<string> KeysDown = new HashSet<string>();
 
         /// <summary>
         /// Exceptions the scripts threw; like the engine's console, play goes on.
@@ -85,7 +85,6 @@ namespace UnityEngine
         public static GameObject MakePrefab(GameObject root)
         {
             objects.Remove(root);
-            root.inScene = false;
             foreach (Transform child in root.transform.children)
             {
                 MakePrefab(child.gameObject);
@@ -113,7 +112,6 @@ namespace UnityEngine
 
         internal static void Add(GameObject go)
         {
-            go.inScene = true;
             objects.Add(go);
         }
 
@@ -128,7 +126,7 @@ namespace UnityEngine
                 {
                     foreach (Component c in go.components.ToArray())
                     {
-                        if (c is MonoBehaviour m && !m.started && go.activeInHierarchy && go.inScene)
+                        if (c is MonoBehaviour m && !m.started && go.activeInHierarchy)
                         {
                             m.started = true;
                             startedOne = true;
@@ -158,7 +156,7 @@ namespace UnityEngine
             {
                 foreach (Component c in go.components.ToArray())
                 {
-                    if (c is MonoBehaviour m && m.started && go.activeInHierarchy && go.inScene)
+                    if (c is MonoBehaviour m && m.started && go.activeInHierarchy)
                     {
                         Send(m, "Update", null);
                     }

@@ -65,7 +65,6 @@ namespace UnityEngine
     {
         public string tag = "Untagged";
         internal List<Component> components = new List<Component>();
-        internal bool inScene;
 
         public GameObject(string name)
         {
@@ -252,13 +251,6 @@ namespace UnityEngine
         {
             Vector3 e = rotation.eulerAngles;
             rotation = Quaternion.Euler(e.x + x, e.y + y, e.z + z);
-        }
-
-        public int childCount { get { return children.Count; } }
-
-        public Transform GetChild(int index)
-        {
-            return children[index];
         }
     }
 }
