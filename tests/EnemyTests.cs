@@ -9,13 +9,6 @@ public class EnemyTests
         Engine.Step((int)Math.Round(s / Engine.FrameTime));
     }
 
-    static GameObject Trigger(string name, GameObject parent, float size)
-    {
-        GameObject go = Rig.Make(name, parent, 0, 0);
-        Scenes.Box(go, size, true);
-        return go;
-    }
-
     static int Count(string name)
     {
         return Engine.Objects.FindAll(o => o.name == name).Count;
@@ -33,11 +26,11 @@ public class EnemyTests
         GameObject goblin = Rig.Make("Goblin", null, 0, 0);
         goblin.AddComponent<Animator>();
         goblin.AddComponent<GoblinAnamate>();
-        GameObject chase = Trigger("Chase", goblin, 8);
+        GameObject chase = Rig.Trigger("Chase", goblin, 0, 0, 8);
         GoblinRun run = chase.AddComponent<GoblinRun>();
         run.speed = 2;
         run.Par = goblin;
-        AttackGoblin attack = Trigger("Reach", chase, 3).AddComponent<AttackGoblin>();
+        AttackGoblin attack = Rig.Trigger("Reach", chase, 0, 0, 3).AddComponent<AttackGoblin>();
         attack.Pit = Rig.Prefab("Pit");
         Rig.Hero(4, 0);
 
@@ -66,7 +59,7 @@ public class EnemyTests
         GameObject skel = Rig.Make("Skeleton", null, 0, 0);
         skel.AddComponent<Animator>();
         skel.AddComponent<BlueSkelAn>();
-        BlueSkelAttack attack = Trigger("Swing", skel, 5).AddComponent<BlueSkelAttack>();
+        BlueSkelAttack attack = Rig.Trigger("Swing", skel, 0, 0, 5).AddComponent<BlueSkelAttack>();
         attack.Club = Rig.Prefab("Club");
         GameObject hero = Rig.Hero(1.5f, 0);
 
@@ -90,7 +83,7 @@ public class EnemyTests
     public void BombKnightDropsABombAboveItselfEveryCycleUntilTheHeroLeaves()
     {
         Rig.Fresh();
-        GameObject knight = Rig.Trigger("Knight", 0, 0, 6);
+        GameObject knight = Rig.Trigger("Knight", null, 0, 0, 6);
         knight.AddComponent<KnightGrass>().Bomb = Rig.Prefab("Bomb");
         GameObject hero = Rig.Hero(1, 0);
         Seconds(3.1f);
@@ -112,7 +105,7 @@ public class EnemyTests
         bomb.AddComponent<EnemyBattle>().Atk = 15;
         bomb.AddComponent<DamageBomb>();
         Scenes.Box(bomb, 1, false);
-        BombScript homing = Trigger("Homing", bomb, 6).AddComponent<BombScript>();
+        BombScript homing = Rig.Trigger("Homing", bomb, 0, 0, 6).AddComponent<BombScript>();
         homing.speed = 2;
         homing.Par = bomb;
         Rig.Hero(2.5f, 0);
@@ -149,10 +142,10 @@ public class EnemyTests
         GameObject mush = Rig.Make("Mushroom", null, 0, 0);
         mush.AddComponent<Animator>();
         mush.AddComponent<MushAnamate>();
-        MushAttacking attack = Trigger("Spores", mush, 8).AddComponent<MushAttacking>();
+        MushAttacking attack = Rig.Trigger("Spores", mush, 0, 0, 8).AddComponent<MushAttacking>();
         attack.Bomb = Rig.Prefab("Bomb");
         attack.Fog = Rig.Prefab("Fog");
-        St4A1 fogOnly = Rig.Trigger("FogMaker", 0, 0, 8).AddComponent<St4A1>();
+        St4A1 fogOnly = Rig.Trigger("FogMaker", null, 0, 0, 8).AddComponent<St4A1>();
         fogOnly.AttackSpeed = 1;
         fogOnly.Fog = Rig.Prefab("Mist");
         Rig.Hero(1, 0);
@@ -178,7 +171,7 @@ public class EnemyTests
     {
         Rig.Fresh();
         GameObject charger = Rig.Make("Charger", null, 0, 0);
-        Charge charge = Trigger("Sight", charger, 10).AddComponent<Charge>();
+        Charge charge = Rig.Trigger("Sight", charger, 0, 0, 10).AddComponent<Charge>();
         charge.speed = 5;
         charge.Par = charger;
         GameObject bone = Rig.Make("Bone", null, 0, -4);
@@ -206,7 +199,7 @@ public class EnemyTests
     public void OrbBossDropsFourBombsThatStayWhereTheyFell()
     {
         Rig.Fresh();
-        GameObject boss = Rig.Trigger("OrbBoss", 0, 0, 12);
+        GameObject boss = Rig.Trigger("OrbBoss", null, 0, 0, 12);
         boss.AddComponent<Orb3Boss>().Bomb = Rig.Prefab("Bomb");
         Rig.Hero(1, 0);
         Seconds(3.1f);
@@ -221,7 +214,7 @@ public class EnemyTests
     public void StageFourBombsSwapColourAndTheRingTurns()
     {
         Rig.Fresh();
-        GameObject ring = Rig.Trigger("Ring", 0, 0, 6);
+        GameObject ring = Rig.Trigger("Ring", null, 0, 0, 6);
         ring.AddComponent<St4BombRingRotate>();
         St4BombColur colour = ring.AddComponent<St4BombColur>();
         colour.White = Rig.Make("White", ring, 0, 0);
@@ -241,7 +234,7 @@ public class EnemyTests
     public void StageFourGunPausesAfterReloadPlusOneShots()
     {
         Rig.Fresh();
-        Stage4Gun gun = Rig.Trigger("Gun", 0, 0, 6).AddComponent<Stage4Gun>();
+        Stage4Gun gun = Rig.Trigger("Gun", null, 0, 0, 6).AddComponent<Stage4Gun>();
         gun.Bomb = Rig.Prefab("Shot");
         gun.OffSetx = 1;
         gun.Offsety = 2;
@@ -365,7 +358,7 @@ public class EnemyTests
     public void FogKeepsHurtingEverySecondWhileTheHeroStaysInside()
     {
         Rig.Fresh();
-        Rig.Trigger("Fog", 0, 0, 3).AddComponent<EnemyShield>().ShieldDamage = 5;
+        Rig.Trigger("Fog", null, 0, 0, 3).AddComponent<EnemyShield>().ShieldDamage = 5;
         GameObject hero = Rig.Hero(1, 0);
         Seconds(3.1f);
         Assert.Equal(85, Hp());
@@ -389,7 +382,7 @@ public class EnemyTests
         Scenes.Box(body, 1, false);
         GameObject caster = Rig.Make("Caster", null, 0, -3);
         caster.AddComponent<EnemyBattle>().Atk = 13;
-        GameObject orb = Trigger("Orb", caster, 1);
+        GameObject orb = Rig.Trigger("Orb", caster, 0, 0, 1);
         orb.AddComponent<DamageOrb>().Par = caster;
 
         Engine.Step(1);
@@ -409,12 +402,12 @@ public class EnemyTests
     {
         Rig.Fresh();
         GameObject goblin = Rig.Make("Goblin", null, 0, 0);
-        GoblinRun run = Trigger("Chase", goblin, 8).AddComponent<GoblinRun>();
+        GoblinRun run = Rig.Trigger("Chase", goblin, 0, 0, 8).AddComponent<GoblinRun>();
         run.speed = 2;
         run.Par = goblin;
-        Rig.Trigger("OrbBoss", 0, 0, 8).AddComponent<Orb3Boss>().Bomb = Rig.Prefab("Bomb");
-        Rig.Trigger("Mushroom", 0, 0, 8).AddComponent<MushAttacking>().Bomb = Rig.Prefab("Bomb");
-        Rig.Trigger("Fog", 0, 0, 8).AddComponent<EnemyShield>();
+        Rig.Trigger("OrbBoss", null, 0, 0, 8).AddComponent<Orb3Boss>().Bomb = Rig.Prefab("Bomb");
+        Rig.Trigger("Mushroom", null, 0, 0, 8).AddComponent<MushAttacking>().Bomb = Rig.Prefab("Bomb");
+        Rig.Trigger("Fog", null, 0, 0, 8).AddComponent<EnemyShield>();
         Rig.Hero(20, 0);
         Seconds(10);
         Assert.Equal(0f, goblin.transform.position.x);

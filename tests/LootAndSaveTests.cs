@@ -20,7 +20,7 @@ public class LootAndSaveTests
         eb.Drop1Percent = 100;
         eb.Orb = orb;
         Scenes.Box(enemy, 1, false);
-        GameObject sword = Rig.Trigger("Sword", 0, 3, 1);
+        GameObject sword = Rig.Trigger("Sword", null, 0, 3, 1);
         WepScript wep = sword.AddComponent<WepScript>();
         wep.Damage = 7;
         wep.TTl = 100;

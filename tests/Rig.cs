@@ -66,9 +66,9 @@ public static class Rig
         return Scenes.Make(name, parent, x, y);
     }
 
-    public static GameObject Trigger(string name, float x, float y, float size)
+    public static GameObject Trigger(string name, GameObject parent, float x, float y, float size)
     {
-        GameObject go = Make(name, null, x, y);
+        GameObject go = Make(name, parent, x, y);
         Scenes.Box(go, size, true);
         return go;
     }

@@ -8,7 +8,7 @@ public class ShopAndTeleportTests
     {
         Rig.Fresh();
         GameObject menu = Rig.Prefab("ShopMenu");
-        GameObject npc = Rig.Trigger("Trader", 0, 0, 2);
+        GameObject npc = Rig.Trigger("Trader", null, 0, 0, 2);
         npc.AddComponent<NpcShop>().Menu = menu;
         GameObject hero = Rig.Hero(0, 0.5f);
         Character ch = hero.GetComponent<Character>();
