@@ -63,6 +63,15 @@ namespace UnityEngine
 
         public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
 
+        // The vector turned about the z axis by the given degrees, anticlockwise.
+        internal static Vector3 TurnZ(Vector3 v, float degrees)
+        {
+            double r = degrees * Math.PI / 180;
+            float c = (float)Math.Cos(r);
+            float s = (float)Math.Sin(r);
+            return new Vector3(v.x * c - v.y * s, v.x * s + v.y * c, v.z);
+        }
+
         // Steps at most maxDistanceDelta towards target and never overshoots it.
         public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
         {

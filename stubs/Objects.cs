@@ -207,7 +207,8 @@ namespace UnityEngine
 
     /// <summary>
     /// Position is kept as an offset from the parent, so a child moves with it; rotation and scale
-    /// are the object's own.
+    /// are the object's own, but a turn about z carries every descendant round the turning object's
+    /// position, turning its rotation by the same angle.
     /// </summary>
     public class Transform : Component
     {
@@ -251,6 +252,11 @@ namespace UnityEngine
         {
             Vector3 e = rotation.eulerAngles;
             rotation = Quaternion.Euler(e.x + x, e.y + y, e.z + z);
+            foreach (Transform child in children)
+            {
+                child.localPosition = Vector3.TurnZ(child.localPosition, z);
+                child.Rotate(0, 0, z);
+            }
         }
     }
 }

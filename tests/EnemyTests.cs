@@ -214,12 +214,13 @@ public class EnemyTests
     public void StageFourBombsSwapColourAndTheRingTurns()
     {
         Rig.Fresh();
-        GameObject ring = Rig.Trigger("Ring", null, 0, 0, 6);
+        GameObject ring = Rig.Make("Ring", null, 0, 0);
         ring.AddComponent<St4BombRingRotate>();
-        St4BombColur colour = ring.AddComponent<St4BombColur>();
-        colour.White = Rig.Make("White", ring, 0, 0);
-        colour.Black = Rig.Make("Black", ring, 0, 0);
-        Rig.Hero(1, 0);
+        GameObject bomb = Rig.Trigger("Bomb", ring, 3, 0, 6);
+        St4BombColur colour = bomb.AddComponent<St4BombColur>();
+        colour.White = Rig.Make("White", bomb, 0, 0);
+        colour.Black = Rig.Make("Black", bomb, 0, 0);
+        Rig.Hero(0, 0);
         Seconds(1.1f);
         Assert.True(colour.White.activeSelf && !colour.Black.activeSelf);
         Seconds(2);
@@ -227,6 +228,12 @@ public class EnemyTests
         Seconds(2);
         Assert.True(colour.White.activeSelf && !colour.Black.activeSelf);
         Assert.InRange(ring.transform.eulerAngles.z, 32 * 5.1f - 1, 32 * 5.1f + 1);
+        // The bomb went round the ring's centre, and turned, by the ring's angle.
+        float angle = ring.transform.eulerAngles.z;
+        Vector3 at = bomb.transform.position;
+        Assert.InRange(at.magnitude, 2.99f, 3.01f);
+        Assert.InRange(Math.Atan2(at.y, at.x) * 180 / Math.PI, angle - 0.1, angle + 0.1);
+        Assert.InRange(bomb.transform.eulerAngles.z, angle - 0.1, angle + 0.1);
         Rig.NoErrors();
     }
 
