@@ -19,9 +19,8 @@ public class Chest : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-        // The assignment sits inside the condition. GameObject.Find sees only active objects, so
-        // Talk is hidden only if found active.
-        if (SpeachBubble = GameObject.Find("Talk"))
+        // The bubble is this chest's own child named Talk, found active or not, and hidden.
+        if (SpeachBubble = transform.Find("Talk").gameObject)
             SpeachBubble.SetActive(false);
 
     }
@@ -33,7 +32,7 @@ public class Chest : MonoBehaviour {
     void Update () {
 
 		if (GameObject.FindGameObjectWithTag ("Hero") != null) {
-			// CanTalk is set by any collider in the trigger, not only the hero.
+			// CanTalk is set while the hero is in the trigger.
 			if (GameObject.FindGameObjectWithTag ("Hero").GetComponent<Character> ().zPlacer == 1 & CanTalk == 1) {
 				if (Counter == 0) {
 					Counter++;
@@ -68,11 +67,17 @@ public class Chest : MonoBehaviour {
 
     void OnTriggerEnter2D(Collider2D other)
     {
-        CanTalk = 1;
+        if (other.tag == "Hero")
+        {
+            CanTalk = 1;
+        }
     }
     void OnTriggerExit2D(Collider2D other)
     {
-        CanTalk = 0;
+        if (other.tag == "Hero")
+        {
+            CanTalk = 0;
+        }
     }
 
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Opens the crafting menu when Character.zPlacer is 1 while something is inside this trigger.
+/// Opens the crafting menu when Character.zPlacer is 1 while the hero is inside this trigger.
 /// </summary>
 public class ItemCrafter : MonoBehaviour {
 	
@@ -17,7 +17,7 @@ public class ItemCrafter : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (GameObject.FindGameObjectWithTag ("Hero") != null) {
-			// Can is set by any collider entering or leaving, not only the hero.
+			// Can is set by the hero entering and cleared by the hero leaving.
 			if (GameObject.FindGameObjectWithTag ("Hero").GetComponent<Character> ().zPlacer == 1 & Can == 1) {
 				// CanWalk is cleared before the menu is made, so it is built once. It stays 0
 				// until MenuClose sets it back.
@@ -30,10 +30,14 @@ public class ItemCrafter : MonoBehaviour {
 		}
 	}
 	void OnTriggerEnter2D(Collider2D other){
-		Can = 1;
+		if (other.tag == "Hero") {
+			Can = 1;
+		}
 	}
 	void OnTriggerExit2D(Collider2D other){
-		Can = 0;
+		if (other.tag == "Hero") {
+			Can = 0;
+		}
 	}
 	void LoadMenu(){
 		MenuSave = (GameObject)Instantiate (Menu, GameObject.FindGameObjectWithTag ("Hero").transform.position, GameObject.FindGameObjectWithTag ("Hero").transform.rotation);

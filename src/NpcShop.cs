@@ -38,11 +38,17 @@ public class NpcShop : MonoBehaviour {
 
     void OnTriggerEnter2D(Collider2D other)
     {
-        CanTalk = 1;
+        if (other.tag == "Hero")
+        {
+            CanTalk = 1;
+        }
     }
     void OnTriggerExit2D(Collider2D other)
     {
-        CanTalk = 0;
+        if (other.tag == "Hero")
+        {
+            CanTalk = 0;
+        }
     }
     void ShopOpen()
     {

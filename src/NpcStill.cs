@@ -20,7 +20,7 @@ public class NpcStill : MonoBehaviour {
     // Use this for initialization
     void Start () {
 
-        if (SpeachBubble = GameObject.Find("Talk"))
+        if (SpeachBubble = transform.Find("Talk").gameObject)
             SpeachBubble.SetActive(false);
 
     }
@@ -55,11 +55,17 @@ public class NpcStill : MonoBehaviour {
     }
     void OnTriggerEnter2D(Collider2D other)
     {
-        CanTalk = 1;
+        if (other.tag == "Hero")
+        {
+            CanTalk = 1;
+        }
     }
     void OnTriggerExit2D(Collider2D other)
     {
-        CanTalk = 0;
+        if (other.tag == "Hero")
+        {
+            CanTalk = 0;
+        }
     }
 
 

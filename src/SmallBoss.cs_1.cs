@@ -7,11 +7,12 @@ public class BossExit : MonoBehaviour {
 
    
     /// <summary>
-    /// Only contact while CanPass is 1 moves on; the level is saved before the scene loads.
+    /// Only the hero's contact while CanPass is 1 moves on; the level is saved before the scene
+    /// loads.
     /// </summary>
     void OnCollisionEnter2D(Collision2D collision)
     {
-        if (CanPass == 1)
+        if (CanPass == 1 && collision.gameObject.tag == "Hero")
         {
             PlayerPrefs.SetInt("LevelOn", LevelOn);
             GameObject.FindGameObjectWithTag("Hero").GetComponent<Inventory>().Save();

@@ -18,9 +18,9 @@ public class WepScript : MonoBehaviour {
             Vector2 Dir = new Vector2(0, 0);
             FireBallMove.GetComponent<WepScript>().Damage = Damage;
 
-            // Only headings of 0, 90, 180 and 270 give a push; any other angle leaves Dir at zero
-            // and the fireball stays still.
-            if (gameObject.transform.eulerAngles.z == 0) {
+            // Only headings of 0, 90, 180 and 270 give a push, the Euler angles compared up to float
+            // rounding; any other angle leaves Dir at zero and the fireball stays still.
+            if (Mathf.Approximately(gameObject.transform.eulerAngles.z, 0)) {
                 Dir = new Vector2(0, Speed);
             }
             // This reads the quaternion z, which is 1 at a 180 degree turn, so it matches a
@@ -28,10 +28,10 @@ public class WepScript : MonoBehaviour {
             if (gameObject.transform.rotation.z == 1) {
                 Dir = new Vector2(0, -Speed);
             }
-            if (gameObject.transform.eulerAngles.z == 270) {
+            if (Mathf.Approximately(gameObject.transform.eulerAngles.z, 270)) {
                 Dir = new Vector2(Speed, 0);
             }
-            if (gameObject.transform.eulerAngles.z == 90) {
+            if (Mathf.Approximately(gameObject.transform.eulerAngles.z, 90)) {
                 Dir = new Vector2(-Speed, 0);
             }
 

@@ -98,8 +98,9 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// A rotation; the Euler angles it was made from are kept, each wrapped to 0..360, so a turn of
-    /// -90 about z reads back as 270.
+    /// A rotation, kept only as its four components; the Euler angles are worked out from them in
+    /// floats, each wrapped to 0..360, so a turn of -90 about z reads back as about 270, give or
+    /// take rounding.
     /// </summary>
     public struct Quaternion
     {
@@ -107,11 +108,20 @@ namespace UnityEngine
         public float y;
         public float z;
         public float w;
-        Vector3 euler;
 
         public static Quaternion identity { get { return Euler(0, 0, 0); } }
 
-        public Vector3 eulerAngles { get { return euler; } }
+        public Vector3 eulerAngles
+        {
+            get
+            {
+                float toDegrees = 180 / MathF.PI;
+                float ex = MathF.Asin(Math.Clamp(2 * (w * x - y * z), -1, 1)) * toDegrees;
+                float ey = MathF.Atan2(2 * (w * y + x * z), 1 - 2 * (x * x + y * y)) * toDegrees;
+                float ez = MathF.Atan2(2 * (w * z + x * y), 1 - 2 * (x * x + z * z)) * toDegrees;
+                return new Vector3(Wrap(ex), Wrap(ey), Wrap(ez));
+            }
+        }
 
         // Turns about z, then x, then y, as the engine does.
         public static Quaternion Euler(float x, float y, float z)
@@ -119,9 +129,7 @@ namespace UnityEngine
             Quaternion qx = Axis(x, 1, 0, 0);
             Quaternion qy = Axis(y, 0, 1, 0);
             Quaternion qz = Axis(z, 0, 0, 1);
-            Quaternion q = Multiply(Multiply(qy, qx), qz);
-            q.euler = new Vector3(Wrap(x), Wrap(y), Wrap(z));
-            return q;
+            return Multiply(Multiply(qy, qx), qz);
         }
 
         static Quaternion Axis(float degrees, float ax, float ay, float az)

@@ -248,6 +248,19 @@ namespace UnityEngine
             position = world;
         }
 
+        // The direct child of that name, active or not.
+        public Transform Find(string childName)
+        {
+            foreach (Transform child in children)
+            {
+                if (child.name == childName)
+                {
+                    return child;
+                }
+            }
+            return null;
+        }
+
         public void Rotate(float x, float y, float z)
         {
             Vector3 e = rotation.eulerAngles;

@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine (not Unity): time, randomness, input, saved values and levels.
+// Stand-in for the Unity engine (not Unity): time, randomness, a float comparison, input, saved
+// values and levels.
 using System.Collections.Generic;
 using System.IO;
 
@@ -18,6 +19,15 @@ namespace UnityEngine
         public static int Range(int min, int max)
         {
             return Source.Next(min, max);
+        }
+    }
+
+    public static class Mathf
+    {
+        // Equal but for float rounding: within a millionth of the larger size, or of 1.
+        public static bool Approximately(float a, float b)
+        {
+            return System.Math.Abs(a - b) <= 1e-6f * System.Math.Max(1, System.Math.Max(System.Math.Abs(a), System.Math.Abs(b)));
         }
     }
 

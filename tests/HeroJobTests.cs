@@ -143,10 +143,22 @@ public class HeroJobTests
         Rig.Play("up 18", "z 1");
         Assert.Equal("You found 2 Potion", Rig.Shown("Talk"));
         Assert.Equal(0, ch.CanWalk);
+        Rig.PassThrough(GameObject.Find("Chest"));
         Rig.Play("z 1");
         Assert.Equal(2, Rig.Hero().GetComponent<Inventory>().ConsumableItems[0].InBag);
         Assert.Equal(1, ch.CanWalk);
         Assert.Null(GameObject.Find("Chest"));
+
+        // A second chest whose own bubble starts hidden shows its find in that bubble.
+        GameObject chest = Rig.Trigger("Chest", null, 0, 2, 2);
+        chest.AddComponent<Chest>().ItemId = 1;
+        GameObject talk = Rig.Make("Talk", chest, 0, 1.5f);
+        talk.AddComponent<UnityEngine.UI.Text>();
+        talk.AddComponent<ChestTxt>();
+        talk.SetActive(false);
+        Rig.Play("wait 1", "z 1");
+        Assert.True(talk.activeSelf);
+        Assert.Equal("You found 1 Mana Potion", Rig.Shown("Talk"));
         Rig.NoErrors();
     }
 
@@ -158,6 +170,7 @@ public class HeroJobTests
         Rig.Play("left 30", "key z");
         Assert.Equal("Welcome to town.", Rig.Shown("Talk"));
         Assert.Equal(0, ch.CanWalk);
+        Rig.PassThrough(GameObject.Find("Elder"));
         Rig.Play("key z", "key z");
         Assert.Equal("Bring scrap to the smith.", Rig.Shown("Talk"));
         Rig.Play("key z");

@@ -73,6 +73,16 @@ public static class Rig
         return go;
     }
 
+    // Something other than the hero enters the trigger and leaves it again.
+    public static void PassThrough(GameObject trigger)
+    {
+        GameObject stone = Make("Stone", null, trigger.transform.position.x, trigger.transform.position.y);
+        Scenes.Box(stone, 1, false);
+        Engine.Step(1);
+        stone.transform.position = new Vector3(50, 50, 0);
+        Engine.Step(1);
+    }
+
     public static GameObject Prefab(string name)
     {
         return Engine.MakePrefab(new GameObject(name));

@@ -20,6 +20,7 @@ public class ShopAndTeleportTests
         Assert.Same(hero.transform, shop.transform.parent);
         Assert.Equal(0, ch.CanWalk);
 
+        Rig.PassThrough(npc);
         Engine.PressKey("z");
         Engine.Step(1);
         Assert.True(shop == null);

@@ -23,6 +23,9 @@ public class TravelTests
         Assert.Null(GameObject.Find("OrbBoss(Clone)"));
         Assert.Equal(1, PlayerPrefs.GetInt("Kc"));
         Assert.Equal(1, GameObject.Find("BossExit").GetComponent<BossExit>().CanPass);
+        Scenes.Box(Rig.Make("Stone", null, 0, 16), 1, false);
+        Rig.Play("wait 1");
+        Assert.Equal(2, Application.loadedLevel);
         Rig.Play("up 100");
         Assert.Equal(1, Application.loadedLevel);
         Assert.Equal(1, PlayerPrefs.GetInt("ScrapItems3"));
