@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class TabChange : MonoBehaviour {
+    public int i;
+
+    void OnMouseDown() {
+        GetComponentInParent<BagStart>().Sorter(i);
+        
+    }
+}
