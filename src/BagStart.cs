@@ -32,21 +32,21 @@ public class BagStart : MonoBehaviour
         {
             // Destroy on an unset reference does nothing, so the first call is harmless.
             Destroy(PlaceHolder);
-            PlaceHolder = Instantiate(ConsumePrefab, gameObject.transform.position, gameObject.transform.rotation) as GameObject;
+            PlaceHolder = Instantiate(ConsumePrefab, gameObject.transform.position, gameObject.transform.rotation);
             PlaceHolder.transform.parent = gameObject.transform;
             PlaceHolder.GetComponent<SubMenuConsum>().Sel = 0;
         }
         if (i==1)
         {
             Destroy(PlaceHolder);
-            PlaceHolder = Instantiate(ItemsPrefab, gameObject.transform.position, gameObject.transform.rotation) as GameObject;
+            PlaceHolder = Instantiate(ItemsPrefab, gameObject.transform.position, gameObject.transform.rotation);
             PlaceHolder.transform.parent = gameObject.transform;
             PlaceHolder.GetComponent<SubMenuConsum>().Sel = 1;
         }
         if(i==2)
         {
             Destroy(PlaceHolder);
-            PlaceHolder = Instantiate(EquipmentPrefab, gameObject.transform.position, gameObject.transform.rotation) as GameObject;
+            PlaceHolder = Instantiate(EquipmentPrefab, gameObject.transform.position, gameObject.transform.rotation);
             PlaceHolder.transform.parent = gameObject.transform;
             // The equipment tab has no list to select from; it switches the hero's info text to
             // the stat totals.
@@ -56,7 +56,7 @@ public class BagStart : MonoBehaviour
         if (i == 3)
         {
             Destroy(PlaceHolder);
-            PlaceHolder = Instantiate(ScrapPrefab, gameObject.transform.position, gameObject.transform.rotation) as GameObject;
+            PlaceHolder = Instantiate(ScrapPrefab, gameObject.transform.position, gameObject.transform.rotation);
             PlaceHolder.transform.parent = gameObject.transform;
             PlaceHolder.GetComponent<SubMenuConsum>().Sel = 2;
         }

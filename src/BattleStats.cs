@@ -125,19 +125,19 @@ public class BattleStats : MonoBehaviour
                 // face that way.
                 if (Dir == 0)
                 {
-                    Placer2 = Instantiate(Placer, new Vector3(gameObject.transform.position.x, gameObject.transform.position.y + 1.4f + Bigger, gameObject.transform.position.z), Quaternion.Euler(0, 0, 0)) as GameObject;
+                    Placer2 = Instantiate(Placer, new Vector3(gameObject.transform.position.x, gameObject.transform.position.y + 1.4f + Bigger, gameObject.transform.position.z), Quaternion.Euler(0, 0, 0));
                 }
                 else if (Dir == 1)
                 {
-                    Placer2 = Instantiate(Placer, new Vector3(gameObject.transform.position.x - 1.4f - Bigger, gameObject.transform.position.y, gameObject.transform.position.z), Quaternion.Euler(0, 0, 90)) as GameObject;
+                    Placer2 = Instantiate(Placer, new Vector3(gameObject.transform.position.x - 1.4f - Bigger, gameObject.transform.position.y, gameObject.transform.position.z), Quaternion.Euler(0, 0, 90));
                 }
                 else if (Dir == 2)
                 {
-                    Placer2 = Instantiate(Placer, new Vector3(gameObject.transform.position.x, gameObject.transform.position.y - 1.4f - Bigger, gameObject.transform.position.z), Quaternion.Euler(0, 0, 180)) as GameObject;
+                    Placer2 = Instantiate(Placer, new Vector3(gameObject.transform.position.x, gameObject.transform.position.y - 1.4f - Bigger, gameObject.transform.position.z), Quaternion.Euler(0, 0, 180));
                 }
                 else
                 {
-                    Placer2 = Instantiate(Placer, new Vector3(gameObject.transform.position.x + 1.4f + Bigger, gameObject.transform.position.y, gameObject.transform.position.z), Quaternion.Euler(0, 0, -90)) as GameObject;
+                    Placer2 = Instantiate(Placer, new Vector3(gameObject.transform.position.x + 1.4f + Bigger, gameObject.transform.position.y, gameObject.transform.position.z), Quaternion.Euler(0, 0, -90));
                 }
             // The weapon copies Damage at spawn time, so later equipment changes do not alter a
             // swing already spawned.

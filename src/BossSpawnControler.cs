@@ -16,7 +16,7 @@ public class BossSpawnControler : MonoBehaviour {
     void Start () {
         if (PlayerPrefs.GetInt("Kc") < BossLvl) {
             BossExist = 1;
-            BossHolder = (GameObject)Instantiate(Boss, gameObject.transform.position, gameObject.transform.rotation);
+            BossHolder = Instantiate(Boss, gameObject.transform.position, gameObject.transform.rotation);
             BossHolder.transform.parent = gameObject.transform;
             
         }

@@ -123,7 +123,7 @@ public class Character : MonoBehaviour
         if ((ePlacer == 1)&&(CanWalk==1))
         {
             CanWalk = 0;
-            MenuPlaceholder = Instantiate(Menu, gameObject.transform.position, gameObject.transform.rotation) as GameObject;
+            MenuPlaceholder = Instantiate(Menu, gameObject.transform.position, gameObject.transform.rotation);
             MenuPlaceholder.transform.SetParent(gameObject.transform);
             MenuPlaceholder.GetComponent<BagStart>().StartUp();  
         }

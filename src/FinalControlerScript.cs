@@ -28,7 +28,7 @@ public class FinalControlerScript : MonoBehaviour
     {
         KC = PlayerPrefs.GetInt("FinalKc");
 
-        Placer = (GameObject)Instantiate(Boss, new Vector2(gameObject.transform.position.x - 60, gameObject.transform.position.y), gameObject.transform.rotation);
+        Placer = Instantiate(Boss, new Vector2(gameObject.transform.position.x - 60, gameObject.transform.position.y), gameObject.transform.rotation);
         // Boss hp is 3000 plus 300 per clear, e.g. KC 10 gives 6000 hp and 60 attack.
         Placer.GetComponent<EnemyBattle>().HpBase = 3000 + 300 * KC;
         Placer.GetComponent<EnemyBattle>().Hp = 3000 + 300 * KC;
@@ -67,27 +67,27 @@ public class FinalControlerScript : MonoBehaviour
     void OrbCheck() {
         if (KC == 1) {
             GameObject OrbMove;
-            OrbMove = (GameObject)Instantiate(OrbGold, gameObject.transform.position, gameObject.transform.rotation);
+            OrbMove = Instantiate(OrbGold, gameObject.transform.position, gameObject.transform.rotation);
             OrbMove.GetComponent<GoldenBallScript>().Item = 4;
         }
         if (KC == 5) {
             GameObject OrbMove;
-            OrbMove = (GameObject)Instantiate(OrbGold, gameObject.transform.position, gameObject.transform.rotation);
+            OrbMove = Instantiate(OrbGold, gameObject.transform.position, gameObject.transform.rotation);
             OrbMove.GetComponent<GoldenBallScript>().Item = 3;
         }
         if (KC == 10) {
             GameObject OrbMove;
-            OrbMove = (GameObject)Instantiate(OrbGold, gameObject.transform.position, gameObject.transform.rotation);
+            OrbMove = Instantiate(OrbGold, gameObject.transform.position, gameObject.transform.rotation);
             OrbMove.GetComponent<GoldenBallScript>().Item = 2;
         }
         if (KC == 15) {
             GameObject OrbMove;
-            OrbMove = (GameObject)Instantiate(OrbGold, gameObject.transform.position, gameObject.transform.rotation);
+            OrbMove = Instantiate(OrbGold, gameObject.transform.position, gameObject.transform.rotation);
             OrbMove.GetComponent<GoldenBallScript>().Item = 1;
         }
         if (KC == 25) {
             GameObject OrbMove;
-            OrbMove = (GameObject)Instantiate(OrbGold, gameObject.transform.position, gameObject.transform.rotation);
+            OrbMove = Instantiate(OrbGold, gameObject.transform.position, gameObject.transform.rotation);
             OrbMove.GetComponent<GoldenBallScript>().Item = 0;
         }
     }
@@ -100,25 +100,25 @@ public class FinalControlerScript : MonoBehaviour
     {
         int a = UnityEngine.Random.Range(0, 4);
         if (a == 0) {
-            Placer = (GameObject)Instantiate(Ranger1, new Vector2(gameObject.transform.position.x + x, gameObject.transform.position.y + y), gameObject.transform.rotation);
+            Placer = Instantiate(Ranger1, new Vector2(gameObject.transform.position.x + x, gameObject.transform.position.y + y), gameObject.transform.rotation);
             Placer.GetComponent<EnemyBattle>().HpBase = 200 + 25 * KC;
             Placer.GetComponent<EnemyBattle>().Hp = 200 + 25 * KC;
             Placer.GetComponent<EnemyBattle>().Atk = 20 + 2 * KC;
         }
         if (a == 1) {
-            Placer = (GameObject)Instantiate(Ranger2, new Vector2(gameObject.transform.position.x + x, gameObject.transform.position.y + y), gameObject.transform.rotation);
+            Placer = Instantiate(Ranger2, new Vector2(gameObject.transform.position.x + x, gameObject.transform.position.y + y), gameObject.transform.rotation);
             Placer.GetComponent<EnemyBattle>().HpBase = 200 + 25 * KC;
             Placer.GetComponent<EnemyBattle>().Hp = 200 + 25 * KC;
             Placer.GetComponent<EnemyBattle>().Atk = 20 + 2 * KC;
         }
         if (a == 2) {
-            Placer = (GameObject)Instantiate(Ranger3, new Vector2(gameObject.transform.position.x + x, gameObject.transform.position.y + y), gameObject.transform.rotation);
+            Placer = Instantiate(Ranger3, new Vector2(gameObject.transform.position.x + x, gameObject.transform.position.y + y), gameObject.transform.rotation);
             Placer.GetComponent<EnemyBattle>().HpBase = 200 + 25 * KC;
             Placer.GetComponent<EnemyBattle>().Hp = 200 + 25 * KC;
             Placer.GetComponent<EnemyBattle>().Atk = 20 + 2 * KC;
         }
         if (a == 3) {
-            Placer = (GameObject)Instantiate(Ranger4, new Vector2(gameObject.transform.position.x + x, gameObject.transform.position.y + y), gameObject.transform.rotation);
+            Placer = Instantiate(Ranger4, new Vector2(gameObject.transform.position.x + x, gameObject.transform.position.y + y), gameObject.transform.rotation);
             Placer.GetComponent<EnemyBattle>().HpBase = 200 + 25 * KC;
             Placer.GetComponent<EnemyBattle>().Hp = 200 + 25 * KC;
             Placer.GetComponent<EnemyBattle>().Atk = 20 + 2 * KC;
@@ -132,25 +132,25 @@ public class FinalControlerScript : MonoBehaviour
     {
         int a = UnityEngine.Random.Range(0, 4);
         if (a == 0) {
-            Placer = (GameObject)Instantiate(Meli1, new Vector2(gameObject.transform.position.x + x, gameObject.transform.position.y + y), gameObject.transform.rotation);
+            Placer = Instantiate(Meli1, new Vector2(gameObject.transform.position.x + x, gameObject.transform.position.y + y), gameObject.transform.rotation);
             Placer.GetComponent<EnemyBattle>().HpBase = 250 + 30 * KC;
             Placer.GetComponent<EnemyBattle>().Hp = 250 + 30 * KC;
             Placer.GetComponent<EnemyBattle>().Atk = 25 + 2 * KC;
         }
         if (a == 1) {
-            Placer = (GameObject)Instantiate(Meli2, new Vector2(gameObject.transform.position.x + x, gameObject.transform.position.y + y), gameObject.transform.rotation);
+            Placer = Instantiate(Meli2, new Vector2(gameObject.transform.position.x + x, gameObject.transform.position.y + y), gameObject.transform.rotation);
             Placer.GetComponent<EnemyBattle>().HpBase = 250 + 30 * KC;
             Placer.GetComponent<EnemyBattle>().Hp = 250 + 30 * KC;
             Placer.GetComponent<EnemyBattle>().Atk = 25 + 2 * KC;
         }
         if (a == 2) {
-            Placer = (GameObject)Instantiate(Meli3, new Vector2(gameObject.transform.position.x + x, gameObject.transform.position.y + y), gameObject.transform.rotation);
+            Placer = Instantiate(Meli3, new Vector2(gameObject.transform.position.x + x, gameObject.transform.position.y + y), gameObject.transform.rotation);
             Placer.GetComponent<EnemyBattle>().HpBase = 250 + 30 * KC;
             Placer.GetComponent<EnemyBattle>().Hp = 250 + 30 * KC;
             Placer.GetComponent<EnemyBattle>().Atk = 25 + 2 * KC;
         }
         if (a == 3) {
-            Placer = (GameObject)Instantiate(Meli4, new Vector2(gameObject.transform.position.x + x, gameObject.transform.position.y + y), gameObject.transform.rotation);
+            Placer = Instantiate(Meli4, new Vector2(gameObject.transform.position.x + x, gameObject.transform.position.y + y), gameObject.transform.rotation);
             Placer.GetComponent<EnemyBattle>().HpBase = 250 + 30 * KC;
             Placer.GetComponent<EnemyBattle>().Hp = 250 + 30 * KC;
             Placer.GetComponent<EnemyBattle>().Atk = 25 + 2 * KC;
@@ -164,25 +164,25 @@ public class FinalControlerScript : MonoBehaviour
     {
         int a = UnityEngine.Random.Range(0, 4);
         if (a == 0) {
-            Placer = (GameObject)Instantiate(Bomb1, new Vector2(gameObject.transform.position.x + x, gameObject.transform.position.y + y), gameObject.transform.rotation);
+            Placer = Instantiate(Bomb1, new Vector2(gameObject.transform.position.x + x, gameObject.transform.position.y + y), gameObject.transform.rotation);
             Placer.GetComponent<EnemyBattle>().HpBase = 50 + 5 * KC;
             Placer.GetComponent<EnemyBattle>().Hp = 50 + 5 * KC;
             Placer.GetComponent<EnemyBattle>().Atk = 30 + 5 * KC;
         }
         if (a == 1) {
-            Placer = (GameObject)Instantiate(Bomb2, new Vector2(gameObject.transform.position.x + x, gameObject.transform.position.y + y), gameObject.transform.rotation);
+            Placer = Instantiate(Bomb2, new Vector2(gameObject.transform.position.x + x, gameObject.transform.position.y + y), gameObject.transform.rotation);
             Placer.GetComponent<EnemyBattle>().HpBase = 50 + 5 * KC;
             Placer.GetComponent<EnemyBattle>().Hp = 50 + 5 * KC;
             Placer.GetComponent<EnemyBattle>().Atk = 30 + 5 * KC;
         }
         if (a == 2) {
-            Placer = (GameObject)Instantiate(Bomb3, new Vector2(gameObject.transform.position.x + x, gameObject.transform.position.y + y), gameObject.transform.rotation);
+            Placer = Instantiate(Bomb3, new Vector2(gameObject.transform.position.x + x, gameObject.transform.position.y + y), gameObject.transform.rotation);
             Placer.GetComponent<EnemyBattle>().HpBase = 50 + 5 * KC;
             Placer.GetComponent<EnemyBattle>().Hp = 50 + 5 * KC;
             Placer.GetComponent<EnemyBattle>().Atk = 30 + 5 * KC;
         }
         if (a == 3) {
-            Placer = (GameObject)Instantiate(Bomb4, new Vector2(gameObject.transform.position.x + x, gameObject.transform.position.y + y), gameObject.transform.rotation);
+            Placer = Instantiate(Bomb4, new Vector2(gameObject.transform.position.x + x, gameObject.transform.position.y + y), gameObject.transform.rotation);
             Placer.GetComponent<EnemyBattle>().HpBase = 50 + 5 * KC;
             Placer.GetComponent<EnemyBattle>().Hp = 50 + 5 * KC;
             Placer.GetComponent<EnemyBattle>().Atk = 30 + 5 * KC;

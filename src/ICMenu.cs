@@ -20,7 +20,7 @@ public class ICMenu : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Tab 1 is built first to match T = 1.
-		Placer= (GameObject)Instantiate (T1, gameObject.transform.position, gameObject.transform.rotation);
+		Placer= Instantiate (T1, gameObject.transform.position, gameObject.transform.rotation);
         // Parenting keeps the tab moving with the menu, so scripts on it can reach ICMenu and
         // components above through GetComponentInParent.
         Placer.transform.parent = gameObject.transform;
@@ -36,27 +36,27 @@ public class ICMenu : MonoBehaviour {
 				// Destroy takes effect at the end of the frame, so the old and new tab both exist
 				// until then.
 				Destroy (Placer);
-				Placer= (GameObject)Instantiate (T1, gameObject.transform.position, gameObject.transform.rotation);
+				Placer= Instantiate (T1, gameObject.transform.position, gameObject.transform.rotation);
                 Placer.transform.parent = gameObject.transform;
             }
 			if(T==2){
 				Destroy(Placer);
-				Placer=(GameObject)Instantiate(T2,gameObject.transform.position,gameObject.transform.rotation);
+				Placer=Instantiate(T2,gameObject.transform.position,gameObject.transform.rotation);
                 Placer.transform.parent = gameObject.transform;
             }
 			if(T==3){
 				Destroy(Placer);
-				Placer=(GameObject)Instantiate(T3,gameObject.transform.position,gameObject.transform.rotation);
+				Placer=Instantiate(T3,gameObject.transform.position,gameObject.transform.rotation);
                 Placer.transform.parent = gameObject.transform;
             }
 			if(T==4){
 				Destroy(Placer);
-				Placer=(GameObject)Instantiate(T4,gameObject.transform.position,gameObject.transform.rotation);
+				Placer=Instantiate(T4,gameObject.transform.position,gameObject.transform.rotation);
                 Placer.transform.parent = gameObject.transform;
             }
 			if(T==5){
 				Destroy(Placer);
-				Placer=(GameObject)Instantiate(T5,gameObject.transform.position,gameObject.transform.rotation);
+				Placer=Instantiate(T5,gameObject.transform.position,gameObject.transform.rotation);
                 Placer.transform.parent = gameObject.transform;
             }
 		}
@@ -72,31 +72,31 @@ public class ICMenu : MonoBehaviour {
             if (T == 1)
             {
                 Destroy(Placer);
-				Placer= (GameObject)Instantiate (T1, gameObject.transform.position, gameObject.transform.rotation);
+				Placer= Instantiate (T1, gameObject.transform.position, gameObject.transform.rotation);
                 Placer.transform.parent = gameObject.transform;
             }
             if (T == 2)
             {
                 Destroy(Placer);
-				Placer=(GameObject)Instantiate(T2,gameObject.transform.position,gameObject.transform.rotation);
+				Placer=Instantiate(T2,gameObject.transform.position,gameObject.transform.rotation);
                 Placer.transform.parent = gameObject.transform;
             }
             if (T == 3)
             {
                 Destroy(Placer);
-				Placer=(GameObject)Instantiate(T3,gameObject.transform.position,gameObject.transform.rotation);
+				Placer=Instantiate(T3,gameObject.transform.position,gameObject.transform.rotation);
                 Placer.transform.parent = gameObject.transform;
             }
             if (T == 4)
             {
                 Destroy(Placer);
-				Placer=(GameObject)Instantiate(T4,gameObject.transform.position,gameObject.transform.rotation);
+				Placer=Instantiate(T4,gameObject.transform.position,gameObject.transform.rotation);
                 Placer.transform.parent = gameObject.transform;
             }
             if (T == 5)
             {
                 Destroy(Placer);
-				Placer=(GameObject)Instantiate(T5,gameObject.transform.position,gameObject.transform.rotation);
+				Placer=Instantiate(T5,gameObject.transform.position,gameObject.transform.rotation);
                 Placer.transform.parent = gameObject.transform;
             }
         }

@@ -52,7 +52,7 @@ public class NpcShop : MonoBehaviour {
     }
     void ShopOpen()
     {
-        MenuSave = (GameObject)Instantiate(Menu, GameObject.Find("Hero").transform.position, GameObject.Find("Hero").transform.rotation);
+        MenuSave = Instantiate(Menu, GameObject.Find("Hero").transform.position, GameObject.Find("Hero").transform.rotation);
         MenuSave.transform.parent = GameObject.Find("Hero").transform;
     }
     void ShopClose()

@@ -6,7 +6,7 @@ public class ONClICKRed : MonoBehaviour {
     void OnMouseDown()
     {
         // The new menu is placed at the hero and made its child, so it moves with the hero.
-        Placer = (GameObject)Instantiate(ExitMenu, GameObject.FindGameObjectWithTag("Hero").transform.position, GameObject.FindGameObjectWithTag("Hero").transform.rotation);
+        Placer = Instantiate(ExitMenu, GameObject.FindGameObjectWithTag("Hero").transform.position, GameObject.FindGameObjectWithTag("Hero").transform.rotation);
         Placer.transform.parent = GameObject.FindGameObjectWithTag("Hero").transform;
     }
 }

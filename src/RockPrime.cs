@@ -25,7 +25,7 @@ public class RockPrime : MonoBehaviour
         {
             animator.SetInteger("Attack", 1);
             Primed = 1;
-            GameObject Placer = (GameObject)Instantiate(Primer, gameObject.transform.position, gameObject.transform.rotation);
+            GameObject Placer = Instantiate(Primer, gameObject.transform.position, gameObject.transform.rotation);
             // RockP is set straight after Instantiate; Primer only checks it from Update, so it
             // cannot go off before this line.
             Placer.GetComponent<Primer>().RockP = gameObject;

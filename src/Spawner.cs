@@ -11,7 +11,7 @@ public class Spawner : MonoBehaviour {
 	    // one.
 	    if (GameObject.FindGameObjectWithTag("Hero") == null)
         {
-            GameObject Hot= (GameObject)Instantiate( Hero, gameObject.transform.position, gameObject.transform.rotation);
+            GameObject Hot= Instantiate( Hero, gameObject.transform.position, gameObject.transform.rotation);
         	Hot.transform.parent= gameObject.transform;
 		}
 	}

@@ -25,9 +25,9 @@ public class St4BossCtl : MonoBehaviour
     {
         // Corners are 20 up, 20 right and down, and 20 left and down from this object's position
         // at spawn.
-        UnitP1 = (GameObject)Instantiate(Unit1, new Vector3(gameObject.transform.position.x, gameObject.transform.position.y + 20, gameObject.transform.position.z), gameObject.transform.rotation);
-        UnitP2 = (GameObject)Instantiate(Unit2, new Vector3(gameObject.transform.position.x + 20, gameObject.transform.position.y - 20, gameObject.transform.position.z), gameObject.transform.rotation);
-        UnitP3 = (GameObject)Instantiate(Unit3, new Vector3(gameObject.transform.position.x - 20, gameObject.transform.position.y - 20, gameObject.transform.position.z), gameObject.transform.rotation);
+        UnitP1 = Instantiate(Unit1, new Vector3(gameObject.transform.position.x, gameObject.transform.position.y + 20, gameObject.transform.position.z), gameObject.transform.rotation);
+        UnitP2 = Instantiate(Unit2, new Vector3(gameObject.transform.position.x + 20, gameObject.transform.position.y - 20, gameObject.transform.position.z), gameObject.transform.rotation);
+        UnitP3 = Instantiate(Unit3, new Vector3(gameObject.transform.position.x - 20, gameObject.transform.position.y - 20, gameObject.transform.position.z), gameObject.transform.rotation);
         StartCoroutine(Port());
 
     }

@@ -23,7 +23,7 @@ public class SubMenuConsum : MonoBehaviour {
             for (int i = 0; i < Ch.ConsumableItems.Length; i++) {
                 if (Ch.ConsumableItems[i].InBag != 0) {
                     I++;
-                    BarMove = (GameObject)Instantiate(Bar, new Vector3(gameObject.transform.position.x - 5, 
+                    BarMove = Instantiate(Bar, new Vector3(gameObject.transform.position.x - 5, 
 
                         gameObject.transform.position.y + 5.5f - I * 2.5f, gameObject.transform.position.z), gameObject.transform.rotation);
                     BarMove.transform.parent = gameObject.transform;
@@ -39,7 +39,7 @@ public class SubMenuConsum : MonoBehaviour {
             for (int i = 0; i < Ch.WeaponItems.Length; i++) {
                 if (Ch.WeaponItems[i].InBag != 0) {
                     I++;
-                    BarMove = (GameObject)Instantiate(Bar, new Vector3(gameObject.transform.position.x - 5, gameObject.transform.position.y + 5.5f - I * 2.5f, gameObject.transform.position.z), gameObject.transform.rotation);
+                    BarMove = Instantiate(Bar, new Vector3(gameObject.transform.position.x - 5, gameObject.transform.position.y + 5.5f - I * 2.5f, gameObject.transform.position.z), gameObject.transform.rotation);
                     BarMove.transform.parent = gameObject.transform;
                     BarMove.GetComponent<ItemBar>().ItemId = i;
                     // Weapon rows get Sort 3 (Sel + 2) so they are told apart from the equipment
@@ -51,7 +51,7 @@ public class SubMenuConsum : MonoBehaviour {
             for (int i = 0; i < Ch.EquipmentItems.Length; i++) {
                 if (Ch.EquipmentItems[i].InBag != 0) {
                     I++;
-                    BarMove = (GameObject)Instantiate(Bar, new Vector3(gameObject.transform.position.x - 5, gameObject.transform.position.y + 5.5f - I * 2.5f, gameObject.transform.position.z), gameObject.transform.rotation);
+                    BarMove = Instantiate(Bar, new Vector3(gameObject.transform.position.x - 5, gameObject.transform.position.y + 5.5f - I * 2.5f, gameObject.transform.position.z), gameObject.transform.rotation);
                     BarMove.transform.parent = gameObject.transform;
                     BarMove.GetComponent<ItemBar>().ItemId = i;
                     BarMove.GetComponent<ItemBar>().Sort = Sel;
@@ -64,7 +64,7 @@ public class SubMenuConsum : MonoBehaviour {
             for (int i = 0; i < Ch.ScrapItems.Length; i++) {
                 if (Ch.ScrapItems[i].InBag != 0) {
                     I++;
-                    BarMove = (GameObject)Instantiate(Bar, new Vector3(gameObject.transform.position.x - 5, gameObject.transform.position.y + 5.5f - I * 2.5f, gameObject.transform.position.z), gameObject.transform.rotation);
+                    BarMove = Instantiate(Bar, new Vector3(gameObject.transform.position.x - 5, gameObject.transform.position.y + 5.5f - I * 2.5f, gameObject.transform.position.z), gameObject.transform.rotation);
                     BarMove.transform.parent = gameObject.transform;
                     BarMove.GetComponent<ItemBar>().ItemId = i;
                     BarMove.GetComponent<ItemBar>().Sort = Sel;

@@ -14,7 +14,7 @@ public class WepScript : MonoBehaviour {
         Destroy(gameObject, TTl);
 
         if (gameObject.tag == "Wand") {
-            FireBallMove = (GameObject)Instantiate(FireBall, gameObject.transform.position, gameObject.transform.rotation);
+            FireBallMove = Instantiate(FireBall, gameObject.transform.position, gameObject.transform.rotation);
             Vector2 Dir = new Vector2(0, 0);
             FireBallMove.GetComponent<WepScript>().Damage = Damage;
 
