@@ -13,9 +13,8 @@ public class BarScroll : MonoBehaviour
     {
         if ((Scroller = GameObject.Find("Consumables(Clone)")) != null)
         {
-            Vector2 Temp = new Vector2(0, Speed);
             Scroller.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
-            Scroller.GetComponent<Rigidbody2D>().AddForce(Temp);
+            Scroller.GetComponent<Rigidbody2D>().AddForce(new Vector2(0, Speed));
         }
     }
 }

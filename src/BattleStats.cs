@@ -80,12 +80,9 @@ public class BattleStats : MonoBehaviour
         // owned before reloading scene 1.
         if (HpLeft <= 0)
         {
-            // The slot index is read before DeleteAll, since the wipe would lose it on the next
-            // load.
-            int wwsl = Ivn.SlotWep;
             PlayerPrefs.DeleteAll();
-            Ivn.WeaponItems[wwsl].InBag = 1;
-            PlayerPrefs.SetInt("WeaponItems" + (wwsl).ToString(), Ivn.WeaponItems[wwsl].InBag);
+            Ivn.WeaponItems[Ivn.SlotWep].InBag = 1;
+            PlayerPrefs.SetInt("WeaponItems" + Ivn.SlotWep.ToString(), Ivn.WeaponItems[Ivn.SlotWep].InBag);
             Application.LoadLevel(1);
         }
     }

@@ -67,8 +67,7 @@ public class EnemyBattle : MonoBehaviour
 
 		// One orb carries every successful drop. A zero id marks a slot that rolled nothing.
 		if (RollTru==1) {
-	        GameObject HeldOrb;
-			HeldOrb = Instantiate (Orb, gameObject.transform.position, gameObject.transform.rotation);
+			GameObject HeldOrb = Instantiate (Orb, gameObject.transform.position, gameObject.transform.rotation);
 			HeldOrb.GetComponent<Orb>().Id1=x;
 			HeldOrb.GetComponent<Orb>().Id2=y;
 			HeldOrb.GetComponent<Orb>().Id3=z;

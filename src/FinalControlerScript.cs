@@ -66,29 +66,19 @@ public class FinalControlerScript : MonoBehaviour
     /// </summary>
     void OrbCheck() {
         if (KC == 1) {
-            GameObject OrbMove;
-            OrbMove = Instantiate(OrbGold, gameObject.transform.position, gameObject.transform.rotation);
-            OrbMove.GetComponent<GoldenBallScript>().Item = 4;
+            Instantiate(OrbGold, gameObject.transform.position, gameObject.transform.rotation).GetComponent<GoldenBallScript>().Item = 4;
         }
         if (KC == 5) {
-            GameObject OrbMove;
-            OrbMove = Instantiate(OrbGold, gameObject.transform.position, gameObject.transform.rotation);
-            OrbMove.GetComponent<GoldenBallScript>().Item = 3;
+            Instantiate(OrbGold, gameObject.transform.position, gameObject.transform.rotation).GetComponent<GoldenBallScript>().Item = 3;
         }
         if (KC == 10) {
-            GameObject OrbMove;
-            OrbMove = Instantiate(OrbGold, gameObject.transform.position, gameObject.transform.rotation);
-            OrbMove.GetComponent<GoldenBallScript>().Item = 2;
+            Instantiate(OrbGold, gameObject.transform.position, gameObject.transform.rotation).GetComponent<GoldenBallScript>().Item = 2;
         }
         if (KC == 15) {
-            GameObject OrbMove;
-            OrbMove = Instantiate(OrbGold, gameObject.transform.position, gameObject.transform.rotation);
-            OrbMove.GetComponent<GoldenBallScript>().Item = 1;
+            Instantiate(OrbGold, gameObject.transform.position, gameObject.transform.rotation).GetComponent<GoldenBallScript>().Item = 1;
         }
         if (KC == 25) {
-            GameObject OrbMove;
-            OrbMove = Instantiate(OrbGold, gameObject.transform.position, gameObject.transform.rotation);
-            OrbMove.GetComponent<GoldenBallScript>().Item = 0;
+            Instantiate(OrbGold, gameObject.transform.position, gameObject.transform.rotation).GetComponent<GoldenBallScript>().Item = 0;
         }
     }
 

@@ -11,8 +11,7 @@ public class Spawner : MonoBehaviour {
 	    // one.
 	    if (GameObject.FindGameObjectWithTag("Hero") == null)
         {
-            GameObject Hot= Instantiate( Hero, gameObject.transform.position, gameObject.transform.rotation);
-        	Hot.transform.parent= gameObject.transform;
+            Instantiate(Hero, gameObject.transform.position, gameObject.transform.rotation).transform.parent = gameObject.transform;
 		}
 	}
 	
