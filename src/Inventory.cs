@@ -35,19 +35,19 @@ public class Inventory : MonoBehaviour
     {
         for(int i = 0; i < ConsumableItems.Length; i++)
         {
-            PlayerPrefs.SetInt("ConsumableItems" + (i).ToString() ,ConsumableItems[i].InBag);
+            PlayerPrefs.SetInt("ConsumableItems" + i.ToString() ,ConsumableItems[i].InBag);
         }
         for (int i = 0; i < WeaponItems.Length; i++)
         {
-            PlayerPrefs.SetInt("WeaponItems" + (i).ToString(), WeaponItems[i].InBag);
+            PlayerPrefs.SetInt("WeaponItems" + i.ToString(), WeaponItems[i].InBag);
         }
         for (int i = 0; i < EquipmentItems.Length; i++)
         {
-            PlayerPrefs.SetInt("EquipmentItems" + (i).ToString(), EquipmentItems[i].InBag);
+            PlayerPrefs.SetInt("EquipmentItems" + i.ToString(), EquipmentItems[i].InBag);
         }
         for(int i = 0; i < ScrapItems.Length; i++)
         {
-            PlayerPrefs.SetInt("ScrapItems" + (i).ToString(),ScrapItems[i].InBag);
+            PlayerPrefs.SetInt("ScrapItems" + i.ToString(),ScrapItems[i].InBag);
         }
         PlayerPrefs.SetInt("SlotHelm",SlotHelm);
         PlayerPrefs.SetInt("SlotChest",SlotChest);
@@ -64,19 +64,19 @@ public class Inventory : MonoBehaviour
     {
         for (int i = 0; i < ConsumableItems.Length; i++)
         {
-            ConsumableItems[i].InBag=PlayerPrefs.GetInt("ConsumableItems" + (i).ToString());
+            ConsumableItems[i].InBag=PlayerPrefs.GetInt("ConsumableItems" + i.ToString());
         }
         for (int i = 0; i < WeaponItems.Length; i++)
         {
-            WeaponItems[i].InBag =PlayerPrefs.GetInt("WeaponItems" + (i).ToString());
+            WeaponItems[i].InBag =PlayerPrefs.GetInt("WeaponItems" + i.ToString());
         }
         for (int i = 0; i < EquipmentItems.Length; i++)
         {
-            EquipmentItems[i].InBag = PlayerPrefs.GetInt("EquipmentItems" + (i).ToString());
+            EquipmentItems[i].InBag = PlayerPrefs.GetInt("EquipmentItems" + i.ToString());
         }
         for (int i = 0; i < ScrapItems.Length; i++)
         {
-            ScrapItems[i].InBag = PlayerPrefs.GetInt("ScrapItems" + (i).ToString());
+            ScrapItems[i].InBag = PlayerPrefs.GetInt("ScrapItems" + i.ToString());
         }
         // Unset keys read as 0, so a fresh save equips item 0 of each table.
         SlotHelm = PlayerPrefs.GetInt("SlotHelm");

@@ -43,7 +43,7 @@ public class ItemCrafter : MonoBehaviour {
 		MenuSave = Instantiate (Menu, GameObject.FindGameObjectWithTag ("Hero").transform.position, GameObject.FindGameObjectWithTag ("Hero").transform.rotation);
         // Parenting to the hero lets menu scripts reach the hero's Inventory through
         // GetComponentInParent.
-        MenuSave.gameObject.transform.parent = GameObject.FindGameObjectWithTag("Hero").transform;
+        MenuSave.transform.parent = GameObject.FindGameObjectWithTag("Hero").transform;
 
     }
 	void DeLoadMenu(){

@@ -64,7 +64,7 @@ public class MushAttacking : MonoBehaviour
 
             // Waits even when the hero is out of range, so a freshly entered hero can wait up to
             // AttackSpeed * 4 seconds before the wind-up starts.
-            yield return new WaitForSeconds((AttackSpeed * 4));
+            yield return new WaitForSeconds(AttackSpeed * 4);
         }
     }
     void OnTriggerEnter2D(Collider2D other)

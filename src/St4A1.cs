@@ -39,7 +39,7 @@ public class St4A1 : MonoBehaviour
                 Instantiate(Fog, new Vector2(gameObject.transform.position.x, gameObject.transform.position.y), gameObject.transform.rotation);
             }
 
-            yield return new WaitForSeconds((AttackSpeed * 4));
+            yield return new WaitForSeconds(AttackSpeed * 4);
         }
     }
     void OnTriggerEnter2D(Collider2D other)

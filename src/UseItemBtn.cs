@@ -29,28 +29,28 @@ public class UseItemBtn : MonoBehaviour {
                // A slot value of 0 counts as empty, so the item at index 0 is never returned to
                // the bag when replaced.
                if (Ivn.SlotHelm > 0) {
-                    Ivn.EquipmentItems[Ivn.SlotHelm].InBag = Ivn.EquipmentItems[Ivn.SlotHelm].InBag + 1; ;
+                    Ivn.EquipmentItems[Ivn.SlotHelm].InBag = Ivn.EquipmentItems[Ivn.SlotHelm].InBag + 1;
                 }
                 Ivn.SlotHelm = ID;
             }
 
             if (Ivn.EquipmentItems[ID].Slot == 1) { //Zbroja
                 if (Ivn.SlotChest > 0) {
-                    Ivn.EquipmentItems[Ivn.SlotChest].InBag = Ivn.EquipmentItems[Ivn.SlotChest].InBag + 1; ;
+                    Ivn.EquipmentItems[Ivn.SlotChest].InBag = Ivn.EquipmentItems[Ivn.SlotChest].InBag + 1;
                 }
                 Ivn.SlotChest = ID;
             }
 
             if (Ivn.EquipmentItems[ID].Slot == 2) { //Nogawice
                 if (Ivn.SlotLegs > 0) {
-                    Ivn.EquipmentItems[Ivn.SlotLegs].InBag = Ivn.EquipmentItems[Ivn.SlotLegs].InBag + 1; ;
+                    Ivn.EquipmentItems[Ivn.SlotLegs].InBag = Ivn.EquipmentItems[Ivn.SlotLegs].InBag + 1;
                 }
                 Ivn.SlotLegs = ID;
             }
 
             if (Ivn.EquipmentItems[ID].Slot == 3) { //Buty
                 if (Ivn.SlotBoots > 0) {
-                    Ivn.EquipmentItems[Ivn.SlotBoots].InBag = Ivn.EquipmentItems[Ivn.SlotBoots].InBag + 1; ;
+                    Ivn.EquipmentItems[Ivn.SlotBoots].InBag = Ivn.EquipmentItems[Ivn.SlotBoots].InBag + 1;
                 }
                 Ivn.SlotBoots = ID;
             }
@@ -65,7 +65,7 @@ public class UseItemBtn : MonoBehaviour {
             //Broń
             if (Ivn.SlotWep > 0)
             {
-                Ivn.WeaponItems[Ivn.SlotWep].InBag = Ivn.WeaponItems[Ivn.SlotWep].InBag + 1; ;
+                Ivn.WeaponItems[Ivn.SlotWep].InBag = Ivn.WeaponItems[Ivn.SlotWep].InBag + 1;
             }
             Ivn.SlotWep = ID;
             Ivn.WeaponItems[ID].InBag = Ivn.WeaponItems[ID].InBag - 1;
