@@ -127,10 +127,6 @@ public class Character : MonoBehaviour
             MenuPlaceholder.transform.SetParent(gameObject.transform);
             MenuPlaceholder.GetComponent<BagStart>().StartUp();  
         }
-        else
-        {
-
-        }
     }
 
     /// <summary>

@@ -24,7 +24,6 @@ public class ItemCrafter : MonoBehaviour {
 				if (GameObject.FindGameObjectWithTag ("Hero").GetComponent<Character> ().CanWalk == 1) {	
 					GameObject.FindGameObjectWithTag ("Hero").GetComponent<Character> ().CanWalk = 0;
 					LoadMenu ();
-				} else if(GameObject.FindGameObjectWithTag ("Hero").GetComponent<Character> ().CanWalk == 0){
 				}
 			}
 		}

@@ -31,10 +31,7 @@ public class NpcStill : MonoBehaviour {
         // fifth press closes the bubble and resets. An empty ArrayS closes on the first press.
         if (Input.GetKeyDown("z") & CanTalk == 1)
         {
-            if (SpeachBubble.activeSelf)
-            {
-            }
-            else
+            if (!SpeachBubble.activeSelf)
             {
                 SpeachBubble.SetActive(true);
                 GameObject.FindGameObjectWithTag("Hero").GetComponent<Character>().CanWalk = 0;
