@@ -5,13 +5,13 @@ using UnityEngine;
 /// </summary>
 public class CamZ : MonoBehaviour
 {
-    private GameObject Ppl;
+    private GameObject Hero;
 
     void Update()
     {
-        if ((Ppl = GameObject.FindGameObjectWithTag("Hero")) != null)
+        if ((Hero = GameObject.FindGameObjectWithTag("Hero")) != null)
         {
-            transform.position = new Vector3(Ppl.transform.position.x, Ppl.transform.position.y, -15);
+            transform.position = new Vector3(Hero.transform.position.x, Hero.transform.position.y, -15);
         }
     }
 }

@@ -9,7 +9,7 @@ public class Character : MonoBehaviour
     /// <summary>
     /// Set once at start, so the elapsed time used by the moves keeps growing.
     /// </summary>
-    private float lastWaypointSwitchTime;
+    private float walkStartTime;
     public float speed = 1.0F;
     public float Walkspeed = 0.1F;
     public float Sleeping = 1.0F;
@@ -27,7 +27,7 @@ public class Character : MonoBehaviour
     private float elapsedTime;
     void Start()
     {
-        lastWaypointSwitchTime = Time.time;        
+        walkStartTime = Time.time;        
     }
 
     void Update()
@@ -73,7 +73,7 @@ public class Character : MonoBehaviour
         // so after that time each frame moves the full Walkspeed step.
         float totalTimeForPath = distance / speed;
        
-        float currentTimeOnPath = Time.time - lastWaypointSwitchTime;
+        float currentTimeOnPath = Time.time - walkStartTime;
 
         gameObject.transform.position = Vector3.Lerp(start,end,currentTimeOnPath/totalTimeForPath);
     }
@@ -85,7 +85,7 @@ public class Character : MonoBehaviour
         float distance = Vector3.Distance(start, end);
         float totalTimeForPath = distance / speed;
 
-        float currentTimeOnPath = Time.time - lastWaypointSwitchTime;
+        float currentTimeOnPath = Time.time - walkStartTime;
 
         gameObject.transform.position = Vector3.Lerp(start, end, currentTimeOnPath / totalTimeForPath);
     }
@@ -97,7 +97,7 @@ public class Character : MonoBehaviour
         float distance = Vector3.Distance(start, end);
         float totalTimeForPath = distance / speed;
 
-        float currentTimeOnPath = Time.time - lastWaypointSwitchTime;
+        float currentTimeOnPath = Time.time - walkStartTime;
 
         gameObject.transform.position = Vector3.Lerp(start, end, currentTimeOnPath / totalTimeForPath);
     }
@@ -109,7 +109,7 @@ public class Character : MonoBehaviour
         float distance = Vector3.Distance(start, end);
         float totalTimeForPath = distance / speed;
 
-        float currentTimeOnPath = Time.time - lastWaypointSwitchTime;
+        float currentTimeOnPath = Time.time - walkStartTime;
 
         gameObject.transform.position = Vector3.Lerp(start, end, currentTimeOnPath / totalTimeForPath);
     }

@@ -41,36 +41,36 @@ public class EnemyBattle : MonoBehaviour
         }
     }
 	void ItemRoll(){
-		int RollTru= 0;
-		int x=0;
-		int y=0;
-		int z=0;
+		int Rolled= 0;
+		int Id1=0;
+		int Id2=0;
+		int Id3=0;
 		if (Drop1Id > 0){
 			// Integer Random.Range excludes its upper bound, so rolls are 1 to 99. Percent 10
 			// needs 90 or more, which is 10 of 99 values. Percent 0 never drops.
 			if (Random.Range (1, 100) >= 100-Drop1Percent){
-				RollTru=1;
-				x=Drop1Id;
+				Rolled=1;
+				Id1=Drop1Id;
 			}
 		}if (Drop2Id > 0){
 			if (Random.Range (1, 100) >= 100-Drop2Percent){
-				RollTru=1;
-				y=Drop2Id;
+				Rolled=1;
+				Id2=Drop2Id;
 			}
 		}
 		if (Drop3Id > 0){
 			if (Random.Range (1, 100) >= 100-Drop3Percent){
-				RollTru=1;
-				z=Drop3Id;
+				Rolled=1;
+				Id3=Drop3Id;
 			}
 		}
 
 		// One orb carries every successful drop. A zero id marks a slot that rolled nothing.
-		if (RollTru==1) {
+		if (Rolled==1) {
 			GameObject HeldOrb = Instantiate (Orb, gameObject.transform.position, gameObject.transform.rotation);
-			HeldOrb.GetComponent<Orb>().Id1=x;
-			HeldOrb.GetComponent<Orb>().Id2=y;
-			HeldOrb.GetComponent<Orb>().Id3=z;
+			HeldOrb.GetComponent<Orb>().Id1=Id1;
+			HeldOrb.GetComponent<Orb>().Id2=Id2;
+			HeldOrb.GetComponent<Orb>().Id3=Id3;
 		}
 
 	}

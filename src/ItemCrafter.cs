@@ -6,7 +6,7 @@ using UnityEngine;
 public class ItemCrafter : MonoBehaviour {
 	
 
-    int Can = 0;
+    int CanTalk = 0;
     public GameObject Menu;
 	GameObject MenuSave;
 
@@ -17,8 +17,8 @@ public class ItemCrafter : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (GameObject.FindGameObjectWithTag ("Hero") != null) {
-			// Can is set by the hero entering and cleared by the hero leaving.
-			if (GameObject.FindGameObjectWithTag ("Hero").GetComponent<Character> ().zPlacer == 1 & Can == 1) {
+			// CanTalk is set by the hero entering and cleared by the hero leaving.
+			if (GameObject.FindGameObjectWithTag ("Hero").GetComponent<Character> ().zPlacer == 1 & CanTalk == 1) {
 				// CanWalk is cleared before the menu is made, so it is built once. It stays 0
 				// until MenuClose sets it back.
 				if (GameObject.FindGameObjectWithTag ("Hero").GetComponent<Character> ().CanWalk == 1) {	
@@ -30,12 +30,12 @@ public class ItemCrafter : MonoBehaviour {
 	}
 	void OnTriggerEnter2D(Collider2D other){
 		if (other.tag == "Hero") {
-			Can = 1;
+			CanTalk = 1;
 		}
 	}
 	void OnTriggerExit2D(Collider2D other){
 		if (other.tag == "Hero") {
-			Can = 0;
+			CanTalk = 0;
 		}
 	}
 	void LoadMenu(){

@@ -25,14 +25,14 @@ public class LoadStonesSt3 : MonoBehaviour
     {
         if(Move != null)
         {
-            // journeyLength is distance over speed, so Travel / journeyLength grows with elapsed
-            // time.
-            float fracJourney = Vector3.Distance(Move.transform.position, NewPosn);
-            float journeyLength = fracJourney / speed;
-            float Travel = Time.time - lastWaypointSwitchTime;
+            // totalTimeForPath is distance over speed, so currentTimeOnPath / totalTimeForPath grows
+            // with elapsed time.
+            float distance = Vector3.Distance(Move.transform.position, NewPosn);
+            float totalTimeForPath = distance / speed;
+            float currentTimeOnPath = Time.time - lastWaypointSwitchTime;
             // Lerp starts from the current position each frame and clamps t at 1, so the move
             // eases in and snaps to NewPosn once t reaches 1.
-            Move.transform.position = Vector3.Lerp(Move.transform.position, NewPosn, Travel / journeyLength);
+            Move.transform.position = Vector3.Lerp(Move.transform.position, NewPosn, currentTimeOnPath / totalTimeForPath);
         }
 
     }

@@ -9,7 +9,7 @@ using UnityEngine;
 public class MushAttacking : MonoBehaviour
 {
     public int Attacking = 1;
-    int CanMove = 0;
+    int CanAttack = 0;
     public GameObject Bomb;
     public GameObject Fog;
 
@@ -18,7 +18,7 @@ public class MushAttacking : MonoBehaviour
     {
 
         StartCoroutine(Attack());
-        StartCoroutine(Attack2());
+        StartCoroutine(FogAttack());
     }
 
     public int AttackSpeed = 4;
@@ -29,7 +29,7 @@ public class MushAttacking : MonoBehaviour
 
         while (true)
         {
-            if (CanMove == 1)
+            if (CanAttack == 1)
             {
                 // Bombs go 6 units right, left, up and down, parented to this enemy so they move
                 // with it.
@@ -47,13 +47,13 @@ public class MushAttacking : MonoBehaviour
     /// Fog cycle: Attacking stays 1 for AttackSpeed seconds as a wind-up, then fog spawns. With
     /// AttackSpeed 4 a full cycle in range takes 4 + 16 = 20 seconds.
     /// </summary>
-    IEnumerator Attack2()
+    IEnumerator FogAttack()
     {
 
 
         while (true)
         {
-            if (CanMove == 1)
+            if (CanAttack == 1)
             {
                 Attacking = 1;
                 yield return new WaitForSeconds(AttackSpeed);
@@ -71,14 +71,14 @@ public class MushAttacking : MonoBehaviour
     {
         if (other.tag == "Hero")
         {
-            CanMove = 1;
+            CanAttack = 1;
         }
     }
     void OnTriggerExit2D(Collider2D other)
     {
         if (other.tag == "Hero")
         {
-            CanMove = 0;
+            CanAttack = 0;
         }
     }
 }

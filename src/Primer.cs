@@ -7,7 +7,7 @@ using UnityEngine;
 public class Primer : MonoBehaviour
 {
     public GameObject RockP;
-    int C = 0;
+    int Armed = 0;
     int CanDamage = 0;
     public int Damage = 40;
     // Start is called before the first frame update
@@ -19,13 +19,13 @@ public class Primer : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // C stays 0 until RockP is set, so a Primer spawned before RockP is set does not go off at
-        // once.
-        if (C == 0)
+        // Armed stays 0 until RockP is set, so a Primer spawned before RockP is set does not go off
+        // at once.
+        if (Armed == 0)
         {
             if (RockP != null)
             {
-                C++;
+                Armed++;
             }
 
         }

@@ -8,14 +8,14 @@ using UnityEngine;
 public class St4A1 : MonoBehaviour
 {
     public int Attacking = 1;
-    int CanMove = 0;
+    int CanAttack = 0;
     public GameObject Fog;
 
     // Start is called before the first frame update
     void Start()
     {
 
-        StartCoroutine(AttackA2());
+        StartCoroutine(FogAttack());
     }
 
     // Update is called once per frame
@@ -24,13 +24,13 @@ public class St4A1 : MonoBehaviour
 
     }
     public int AttackSpeed = 4;
-    IEnumerator AttackA2()
+    IEnumerator FogAttack()
     {
 
 
         while (true)
         {
-            if (CanMove == 1)
+            if (CanAttack == 1)
             {
                 // Attacking is 1 during the AttackSpeed-second wind-up before fog appears.
                 Attacking = 1;
@@ -46,14 +46,14 @@ public class St4A1 : MonoBehaviour
     {
         if (other.tag == "Hero")
         {
-            CanMove = 1;
+            CanAttack = 1;
         }
     }
     void OnTriggerExit2D(Collider2D other)
     {
         if (other.tag == "Hero")
         {
-            CanMove = 0;
+            CanAttack = 0;
         }
     }
 }

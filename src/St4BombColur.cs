@@ -4,7 +4,7 @@ using System.Collections;
 public class St4BombColur : MonoBehaviour {
 
 	private int Wait=2;
-	private int Can;
+	private int CanAttack;
 
 	public GameObject White;
 	public GameObject Black;
@@ -26,7 +26,7 @@ public class St4BombColur : MonoBehaviour {
 	IEnumerator St4Colur(){
 
 		while(true){
-			if(Can==1){
+			if(CanAttack==1){
 				White.SetActive(true);
 				Black.SetActive(false);
 				yield return new WaitForSeconds(Wait);
@@ -44,12 +44,12 @@ public class St4BombColur : MonoBehaviour {
 
 	void OnTriggerEnter2D(Collider2D other){
 		if (other.tag == "Hero") {
-			Can=1;
+			CanAttack=1;
 		}
 	}
 	void OnTriggerExit2D(Collider2D other){
 		if (other.tag == "Hero") {
-			Can=0;
+			CanAttack=0;
 		}
 	}
 

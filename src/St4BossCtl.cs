@@ -60,16 +60,16 @@ public class St4BossCtl : MonoBehaviour
             {
                 NewPosn = new Vector3(gameObject.transform.position.x - 20, gameObject.transform.position.y - 20, gameObject.transform.position.z);
             }
-            float fracJourney = Vector3.Distance(UnitP1.transform.position, NewPosn);
-            // Skips the step once a unit has arrived; a zero distance would make journeyLength
+            float distance = Vector3.Distance(UnitP1.transform.position, NewPosn);
+            // Skips the step once a unit has arrived; a zero distance would make totalTimeForPath
             // zero and divide by zero.
-            if(fracJourney != 0)
+            if(distance != 0)
             {
-                // With speed 1 and a 34-unit gap, journeyLength is 34; t = Travel / 34, taken from
-                // the current position each frame, eases the unit in.
-                float journeyLength = fracJourney / speed;
-                float Travel = Time.time - lastWaypointSwitchTime;
-                UnitP1.transform.position = Vector3.Lerp(UnitP1.transform.position, NewPosn, Travel / journeyLength);
+                // With speed 1 and a 34-unit gap, totalTimeForPath is 34; t = currentTimeOnPath / 34,
+                // taken from the current position each frame, eases the unit in.
+                float totalTimeForPath = distance / speed;
+                float currentTimeOnPath = Time.time - lastWaypointSwitchTime;
+                UnitP1.transform.position = Vector3.Lerp(UnitP1.transform.position, NewPosn, currentTimeOnPath / totalTimeForPath);
             }
         }
         if (UnitP2 != null)
@@ -87,12 +87,12 @@ public class St4BossCtl : MonoBehaviour
             {
                 NewPosn = new Vector3(gameObject.transform.position.x - 20, gameObject.transform.position.y - 20, gameObject.transform.position.z);
             }
-            float fracJourney2 = Vector3.Distance(UnitP2.transform.position, NewPosn);
-            if (fracJourney2 != 0)
+            float distance2 = Vector3.Distance(UnitP2.transform.position, NewPosn);
+            if (distance2 != 0)
             {
-                float journeyLength2 = fracJourney2 / speed;
-                float Travel2 = Time.time - lastWaypointSwitchTime;
-                UnitP2.transform.position = Vector3.Lerp(UnitP2.transform.position, NewPosn, Travel2 / journeyLength2);
+                float totalTimeForPath2 = distance2 / speed;
+                float currentTimeOnPath2 = Time.time - lastWaypointSwitchTime;
+                UnitP2.transform.position = Vector3.Lerp(UnitP2.transform.position, NewPosn, currentTimeOnPath2 / totalTimeForPath2);
             }
         }
         if (UnitP3 != null)
@@ -113,12 +113,12 @@ public class St4BossCtl : MonoBehaviour
             {
                 NewPosn = new Vector3(gameObject.transform.position.x - 20, gameObject.transform.position.y - 20, gameObject.transform.position.z);
             }
-            float fracJourney3 = Vector3.Distance(UnitP3.transform.position, NewPosn);
-            if (fracJourney3 != 0)
+            float distance3 = Vector3.Distance(UnitP3.transform.position, NewPosn);
+            if (distance3 != 0)
             {
-                float journeyLength3 = fracJourney3 / speed;
-                float Travel3 = Time.time - lastWaypointSwitchTime;
-                UnitP3.transform.position = Vector3.Lerp(UnitP3.transform.position, NewPosn, Travel3 / journeyLength3);
+                float totalTimeForPath3 = distance3 / speed;
+                float currentTimeOnPath3 = Time.time - lastWaypointSwitchTime;
+                UnitP3.transform.position = Vector3.Lerp(UnitP3.transform.position, NewPosn, currentTimeOnPath3 / totalTimeForPath3);
             }
         }
 

@@ -16,16 +16,16 @@ public class SubMenuConsum : MonoBehaviour {
 
     void Start() {
         
-        int I = 0;
+        int Rows = 0;
         Ch = GameObject.FindGameObjectWithTag("Hero").GetComponent<Inventory>();
 
         if (Sel == 0) {
             for (int i = 0; i < Ch.ConsumableItems.Length; i++) {
                 if (Ch.ConsumableItems[i].InBag != 0) {
-                    I++;
+                    Rows++;
                     BarMove = Instantiate(Bar, new Vector3(gameObject.transform.position.x - 5, 
 
-                        gameObject.transform.position.y + 5.5f - I * 2.5f, gameObject.transform.position.z), gameObject.transform.rotation);
+                        gameObject.transform.position.y + 5.5f - Rows * 2.5f, gameObject.transform.position.z), gameObject.transform.rotation);
                     BarMove.transform.parent = gameObject.transform;
                     // ItemId is the index in the source array, not the row number, so rows point
                     // at the right item even with gaps.
@@ -38,8 +38,8 @@ public class SubMenuConsum : MonoBehaviour {
         if (Sel == 1) {
             for (int i = 0; i < Ch.WeaponItems.Length; i++) {
                 if (Ch.WeaponItems[i].InBag != 0) {
-                    I++;
-                    BarMove = Instantiate(Bar, new Vector3(gameObject.transform.position.x - 5, gameObject.transform.position.y + 5.5f - I * 2.5f, gameObject.transform.position.z), gameObject.transform.rotation);
+                    Rows++;
+                    BarMove = Instantiate(Bar, new Vector3(gameObject.transform.position.x - 5, gameObject.transform.position.y + 5.5f - Rows * 2.5f, gameObject.transform.position.z), gameObject.transform.rotation);
                     BarMove.transform.parent = gameObject.transform;
                     BarMove.GetComponent<ItemBar>().ItemId = i;
                     // Weapon rows get Sort 3 (Sel + 2) so they are told apart from the equipment
@@ -50,8 +50,8 @@ public class SubMenuConsum : MonoBehaviour {
 
             for (int i = 0; i < Ch.EquipmentItems.Length; i++) {
                 if (Ch.EquipmentItems[i].InBag != 0) {
-                    I++;
-                    BarMove = Instantiate(Bar, new Vector3(gameObject.transform.position.x - 5, gameObject.transform.position.y + 5.5f - I * 2.5f, gameObject.transform.position.z), gameObject.transform.rotation);
+                    Rows++;
+                    BarMove = Instantiate(Bar, new Vector3(gameObject.transform.position.x - 5, gameObject.transform.position.y + 5.5f - Rows * 2.5f, gameObject.transform.position.z), gameObject.transform.rotation);
                     BarMove.transform.parent = gameObject.transform;
                     BarMove.GetComponent<ItemBar>().ItemId = i;
                     BarMove.GetComponent<ItemBar>().Sort = Sel;
@@ -63,8 +63,8 @@ public class SubMenuConsum : MonoBehaviour {
         if (Sel == 2) {
             for (int i = 0; i < Ch.ScrapItems.Length; i++) {
                 if (Ch.ScrapItems[i].InBag != 0) {
-                    I++;
-                    BarMove = Instantiate(Bar, new Vector3(gameObject.transform.position.x - 5, gameObject.transform.position.y + 5.5f - I * 2.5f, gameObject.transform.position.z), gameObject.transform.rotation);
+                    Rows++;
+                    BarMove = Instantiate(Bar, new Vector3(gameObject.transform.position.x - 5, gameObject.transform.position.y + 5.5f - Rows * 2.5f, gameObject.transform.position.z), gameObject.transform.rotation);
                     BarMove.transform.parent = gameObject.transform;
                     BarMove.GetComponent<ItemBar>().ItemId = i;
                     BarMove.GetComponent<ItemBar>().Sort = Sel;
