@@ -12,7 +12,7 @@ public class Charge : MonoBehaviour
     int CanRun = 0;
     public float speed;
     public GameObject Par;
-    Vector3 Dir = new Vector3(0, 0, 0);
+    Vector3 Target = new Vector3(0, 0, 0);
     public float AtkWait = 0.3f;
     public float AtkDur = 0.3f;
 
@@ -45,8 +45,8 @@ public class Charge : MonoBehaviour
             {
                 float step = speed * Time.deltaTime;
 
-                // Dir is fixed at the start of the charge, so the hero can sidestep it.
-                Par.transform.position = Vector3.MoveTowards(Par.transform.position, Dir, step);
+                // Target is fixed at the start of the charge, so the hero can sidestep it.
+                Par.transform.position = Vector3.MoveTowards(Par.transform.position, Target, step);
 
 
                 
@@ -62,7 +62,7 @@ public class Charge : MonoBehaviour
                 CanRun = 1;
                 // Reads the hero's position once per charge; the moving stops when CanRun returns
                 // to 0.
-                Dir = GameObject.FindGameObjectWithTag("Hero").transform.position;
+                Target = GameObject.FindGameObjectWithTag("Hero").transform.position;
                 yield return new WaitForSeconds(AtkDur);
                 CanRun = 0;
             }

@@ -8,7 +8,7 @@ public class CurserMove : MonoBehaviour {
     public int Dir;
 
     private int Counter;
-    private int y;
+    private int Held;
 
     public Collider coll;
  
@@ -17,9 +17,9 @@ public class CurserMove : MonoBehaviour {
     }
 	
 	void Update () {
-        // i marks a touch on this collider in this frame and y marks a touch in the last frame;
-        // release is handled only when y is 1 and i is 0.
-        int i = 0;
+        // Touched marks a touch on this collider in this frame and Held a touch in the last frame;
+        // release is handled only when Held is 1 and Touched is 0.
+        int Touched = 0;
 
         for (int t = 0; t < Input.touchCount; ++t)
         {
@@ -29,14 +29,14 @@ public class CurserMove : MonoBehaviour {
             // With several touches on the button, Selected runs once per touch in the same frame.
             if (coll.Raycast(ray, out hit, 1000))
             {
-                y = 1;
-                i = 1;
+                Held = 1;
+                Touched = 1;
                 Selected();
             }
         }
 
-        if (y == 1 & i == 0) {
-            y = 0;
+        if (Held == 1 & Touched == 0) {
+            Held = 0;
             DeSelected();
         }
 
