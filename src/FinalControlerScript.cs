@@ -88,26 +88,26 @@ public class FinalControlerScript : MonoBehaviour
     /// </summary>
     void MakeRanger(float x, float y)
     {
-        int a = UnityEngine.Random.Range(0, 4);
-        if (a == 0) {
+        int Variant = UnityEngine.Random.Range(0, 4);
+        if (Variant == 0) {
             Placer = Instantiate(Ranger1, new Vector2(gameObject.transform.position.x + x, gameObject.transform.position.y + y), gameObject.transform.rotation);
             Placer.GetComponent<EnemyBattle>().HpBase = 200 + 25 * KC;
             Placer.GetComponent<EnemyBattle>().Hp = 200 + 25 * KC;
             Placer.GetComponent<EnemyBattle>().Atk = 20 + 2 * KC;
         }
-        if (a == 1) {
+        if (Variant == 1) {
             Placer = Instantiate(Ranger2, new Vector2(gameObject.transform.position.x + x, gameObject.transform.position.y + y), gameObject.transform.rotation);
             Placer.GetComponent<EnemyBattle>().HpBase = 200 + 25 * KC;
             Placer.GetComponent<EnemyBattle>().Hp = 200 + 25 * KC;
             Placer.GetComponent<EnemyBattle>().Atk = 20 + 2 * KC;
         }
-        if (a == 2) {
+        if (Variant == 2) {
             Placer = Instantiate(Ranger3, new Vector2(gameObject.transform.position.x + x, gameObject.transform.position.y + y), gameObject.transform.rotation);
             Placer.GetComponent<EnemyBattle>().HpBase = 200 + 25 * KC;
             Placer.GetComponent<EnemyBattle>().Hp = 200 + 25 * KC;
             Placer.GetComponent<EnemyBattle>().Atk = 20 + 2 * KC;
         }
-        if (a == 3) {
+        if (Variant == 3) {
             Placer = Instantiate(Ranger4, new Vector2(gameObject.transform.position.x + x, gameObject.transform.position.y + y), gameObject.transform.rotation);
             Placer.GetComponent<EnemyBattle>().HpBase = 200 + 25 * KC;
             Placer.GetComponent<EnemyBattle>().Hp = 200 + 25 * KC;
@@ -120,26 +120,26 @@ public class FinalControlerScript : MonoBehaviour
     /// </summary>
     void MakeMeli(float x, float y)
     {
-        int a = UnityEngine.Random.Range(0, 4);
-        if (a == 0) {
+        int Variant = UnityEngine.Random.Range(0, 4);
+        if (Variant == 0) {
             Placer = Instantiate(Meli1, new Vector2(gameObject.transform.position.x + x, gameObject.transform.position.y + y), gameObject.transform.rotation);
             Placer.GetComponent<EnemyBattle>().HpBase = 250 + 30 * KC;
             Placer.GetComponent<EnemyBattle>().Hp = 250 + 30 * KC;
             Placer.GetComponent<EnemyBattle>().Atk = 25 + 2 * KC;
         }
-        if (a == 1) {
+        if (Variant == 1) {
             Placer = Instantiate(Meli2, new Vector2(gameObject.transform.position.x + x, gameObject.transform.position.y + y), gameObject.transform.rotation);
             Placer.GetComponent<EnemyBattle>().HpBase = 250 + 30 * KC;
             Placer.GetComponent<EnemyBattle>().Hp = 250 + 30 * KC;
             Placer.GetComponent<EnemyBattle>().Atk = 25 + 2 * KC;
         }
-        if (a == 2) {
+        if (Variant == 2) {
             Placer = Instantiate(Meli3, new Vector2(gameObject.transform.position.x + x, gameObject.transform.position.y + y), gameObject.transform.rotation);
             Placer.GetComponent<EnemyBattle>().HpBase = 250 + 30 * KC;
             Placer.GetComponent<EnemyBattle>().Hp = 250 + 30 * KC;
             Placer.GetComponent<EnemyBattle>().Atk = 25 + 2 * KC;
         }
-        if (a == 3) {
+        if (Variant == 3) {
             Placer = Instantiate(Meli4, new Vector2(gameObject.transform.position.x + x, gameObject.transform.position.y + y), gameObject.transform.rotation);
             Placer.GetComponent<EnemyBattle>().HpBase = 250 + 30 * KC;
             Placer.GetComponent<EnemyBattle>().Hp = 250 + 30 * KC;
@@ -152,26 +152,26 @@ public class FinalControlerScript : MonoBehaviour
     /// </summary>
     void MakeBomb(float x, float y)
     {
-        int a = UnityEngine.Random.Range(0, 4);
-        if (a == 0) {
+        int Variant = UnityEngine.Random.Range(0, 4);
+        if (Variant == 0) {
             Placer = Instantiate(Bomb1, new Vector2(gameObject.transform.position.x + x, gameObject.transform.position.y + y), gameObject.transform.rotation);
             Placer.GetComponent<EnemyBattle>().HpBase = 50 + 5 * KC;
             Placer.GetComponent<EnemyBattle>().Hp = 50 + 5 * KC;
             Placer.GetComponent<EnemyBattle>().Atk = 30 + 5 * KC;
         }
-        if (a == 1) {
+        if (Variant == 1) {
             Placer = Instantiate(Bomb2, new Vector2(gameObject.transform.position.x + x, gameObject.transform.position.y + y), gameObject.transform.rotation);
             Placer.GetComponent<EnemyBattle>().HpBase = 50 + 5 * KC;
             Placer.GetComponent<EnemyBattle>().Hp = 50 + 5 * KC;
             Placer.GetComponent<EnemyBattle>().Atk = 30 + 5 * KC;
         }
-        if (a == 2) {
+        if (Variant == 2) {
             Placer = Instantiate(Bomb3, new Vector2(gameObject.transform.position.x + x, gameObject.transform.position.y + y), gameObject.transform.rotation);
             Placer.GetComponent<EnemyBattle>().HpBase = 50 + 5 * KC;
             Placer.GetComponent<EnemyBattle>().Hp = 50 + 5 * KC;
             Placer.GetComponent<EnemyBattle>().Atk = 30 + 5 * KC;
         }
-        if (a == 3) {
+        if (Variant == 3) {
             Placer = Instantiate(Bomb4, new Vector2(gameObject.transform.position.x + x, gameObject.transform.position.y + y), gameObject.transform.rotation);
             Placer.GetComponent<EnemyBattle>().HpBase = 50 + 5 * KC;
             Placer.GetComponent<EnemyBattle>().Hp = 50 + 5 * KC;
